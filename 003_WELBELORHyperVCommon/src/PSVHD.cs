@@ -1,0 +1,656 @@
+using System;
+using System.Collections.Generic;
+
+namespace WELBELOR.HyperV.Common
+{
+    public class PSCpu
+    {
+
+        public int Count { get; set; }
+
+        public Guid VMId { get; set; }
+    }
+    public class PSFileInfo
+    {
+        public DateTime LastWriteTime { get; set; }
+        public long Length { get; set; }
+        public string Name { get; set; }
+
+        public string Mode { get; set; }
+    }
+
+    public class RestoreFileInfo : PSFileInfo
+    {
+        public BackupLocationType LocationType { get; set; }
+
+        public string UserName { get; set; }
+
+        public string Password { get; set; }
+
+        public string StartPath { get; set; }
+
+    }
+
+    public class PSHardDiskDrive
+    {
+        public Guid VMId { get; set; }
+
+
+        public string VMName { get; set; }
+
+        public string ControllerType { get; set; }
+
+        public int ControllerNumber { get; set; }
+
+
+        public int ControllerLocation { get; set; }
+
+        public int DiskNumber { get; set; }
+
+        public string Path { get; set; }
+
+        public string Name { get; set; }
+    }
+
+    
+    public class PSHost
+    {
+
+        public string VirtualHardDiskPath { get; set; }
+
+        public string VirtualMachinePath { get; set; }
+
+
+        public string FullQualifiedDomaiName { get; set; }
+    }
+    public class PSIpAddress
+    {
+
+        public long Address { get; set; }
+
+        public string AddressFamily { get; set; }
+
+        public string IPAddressToString { get; set; }
+    }
+
+    public class PSMemory
+    {
+        public long Startup { get; set; }
+
+        public Guid VMId { get; set; }
+    }
+
+    public class PSnapshotDisk
+    {
+        public string VMCheckpointId { get; set; }
+        public string VMCheckpointName { get; set; }
+        public string Path { get; set; }
+        public Guid VMId { get; set; }
+
+        public Guid VMSnapshotId { get; set; }
+
+
+        public bool IsDeleted { get; set; }
+
+       
+    }
+
+    public class PSNetworkAdapter 
+    {
+
+        public string SwitchName { get; set; }
+
+        public string MacAddress { get; set; }
+
+        public string[] IPAddresses { get; set; }
+
+        public Guid VMId { get; set; }
+    }
+
+    /// <summary>
+    /// Parses "Name : Value" lines from PowerShell list output into records; a new record starts
+    /// when a key repeats the previous record.
+    /// </summary>
+    public class PSParser
+    {
+        public Dictionary<string, int> _fieldIndex { get; set; }
+
+        public PSParser()
+        {
+           Datas = new Dictionary<int, List<Tuple<string, string>>>();
+           _fieldIndex = new Dictionary<string, int>();
+
+        }
+
+
+        public PSParser(List<string> queryCollection)
+        {
+            Datas = new Dictionary<int, List<Tuple<string, string>>>();
+            _fieldIndex = new Dictionary<string, int>();
+            this.queryCollection = queryCollection;
+            this.FetchDatas();
+
+        }
+
+        /// <summary>
+        /// FieldIndex maps a lower-cased key to the line index where it first appeared, so it is
+        /// only valid when each record lists the same keys in the same order.
+        /// </summary>
+        void FetchDatas()
+        {
+            List<Tuple<string, string>> detailLst = new List<Tuple<string, string>>();
+            int detailCount = 0;
+            Datas.Add(detailCount, detailLst);
+            for (int i = 0; i < queryCollection.Count; i++)
+            {
+
+                var item = queryCollection[i];
+                // A line with no colon makes the Substring below throw; only the first colon
+                // splits, so values like times keep their colons.
+                var colName = item.Split(':');
+                var key = colName[0].Trim();
+                item = item.Substring(colName[0].Length + 1);
+                // This compares against the untrimmed key while the stored keys are trimmed, so a
+                // padded key never matches and the repeat check fails.
+                if (detailLst.Find((f) => { return f.Item1 == colName[0]; }) != null)
+                {
+                    detailLst = new List<Tuple<string, string>>();
+                    detailCount++;
+                    this.Datas.Add(detailCount, detailLst);
+                }
+                else
+                {
+                    // Only keys from the first record are indexed; a key missing from the first
+                    // record but present later throws on Add because of its duplicate index.
+                    _fieldIndex.Add(key.ToLower(), i);
+                }
+                this.Datas[detailCount].Add(new Tuple<string, string>(key, item));
+            }
+        }
+
+
+        private List<string> queryCollection;
+
+
+        public List<string> QueryCollection
+        {
+            get { return queryCollection; }
+
+            // Assigning a new list rebuilds every record and index from scratch.
+            set
+            {
+                this.queryCollection = value;
+                this.FieldIndex.Clear();
+                this.Datas.Clear();
+                this.FetchDatas();
+
+            }
+        }
+
+        public Dictionary<string, int> FieldIndex
+        {
+            get { return _fieldIndex; }
+        }
+
+
+        public  Dictionary<int, List<Tuple<string, string>>> Datas { get; set; }
+
+        /// <summary>
+        /// Returns null for a row past the end, "" for an unknown field or a null-like value, and
+        /// otherwise the value text with any leading space kept.
+        /// </summary>
+        public string GetValue(int row, string field)
+        {
+
+            if (Datas.Count <= row)
+                return null;
+            field = field.ToLower();
+            if (!this._fieldIndex.ContainsKey(field))
+                return "";
+            // The first-record line index is used as a position within each record; for example,
+            // with three keys per record, "Name" at index 1 is element 1 of every row.
+            string rtn = Datas[row][this._fieldIndex[field]].Item2;
+            if (string.IsNullOrEmpty(rtn) || rtn == "{null)" || rtn == "NULL")
+                return "";
+            return rtn;
+        }
+
+    }
+
+    public class PSSnapShot
+    {
+        public string ComputerName { get; set; }
+        public DateTime CreationTime { get; set; }
+        public bool DynamicMemoryEnabled { get; set; }
+        public int Generation { get; set; }
+        public Guid Id { get; set; }
+        public bool IsClustered { get; set; }
+        public bool IsDeleted { get; set; }
+        public long MemoryMaximum { get; set; }
+        public long MemoryMinimum { get; set; }
+        public long MemoryStartup { get; set; }
+        public string Name { get; set; }
+        public string Notes { get; set; }
+        public Guid ParentSnapshotId { get; set; }
+        public string ParentSnapshotName { get; set; }
+        public string Path { get; set; }
+        public long ProcessorCount { get; set; }
+        public long SizeOfSystemFiles { get; set; }
+        public string Version { get; set; }
+        public Guid VMId { get; set; }
+        public string VMName { get; set; }
+    }
+    public class PSVhdFilecs
+    {
+
+        public string Path { get; set; }
+
+        public string VhdFormat { get; set; }
+
+        public string VhdType { get; set; }
+
+        public long FileSize { get; set; }
+
+        public long Size { get; set; }
+
+        public string ParentPath { get; set; }
+
+        public string DiskIdentifier { get; set; }
+
+    }
+    public class PSVmInfo
+    {
+        public Guid VMId { get; set; }
+        public string VMName { get; set; }
+        public string ComputerName { get; set; }
+        public string ConfigurationLocation { get; set; }
+        public int CPUUsage { get; set; }
+        public DateTime CreationTime { get; set; }
+        public int Generation { get; set; }
+        public Guid Id { get; set; }
+        public bool IsClustered { get; set; }
+        public bool IsDeleted { get; set; }
+        public long MemoryAssigned { get; set; }
+        public long MemoryMaximum { get; set; }
+        public long MemoryStartup { get; set; }
+        public string Name { get; set; }
+        public string Path { get; set; }
+        public string PrimaryStatusDescription { get; set; }
+        public long ProcessorCount { get; set; }
+        public bool ResourceMeteringEnabled { get; set; }
+        public string SnapshotFileLocation { get; set; }
+        public string State { get; set; }
+        public string Status { get; set; }
+        public string Version { get; set; }
+    }
+
+    public class PSVmSampleInfo
+    {
+      
+        public long MemoryAssigned { get; set; }
+        public long MemoryMaximum { get; set; }
+        public long MemoryStartup { get; set; }
+        public long ProcessorCount { get; set; }
+    }
+
+    public class VmConfig : PSVmSampleInfo
+    { 
+        public string MacAddress { get; set; }
+
+        public string IpAddress { get; set; }
+    }
+
+    public class PSwitch
+    {
+        public string Name { get; set; }
+        public bool IsManagementOs { get; set; }
+        public string VMName { get; set; }
+        public string SwitchName { get; set; }
+        public string MacAddress { get; set; }
+        public string Status { get; set; }
+        public string IPAddresses { get; set; }
+        public Guid DeviceId { get; set; }
+        public string AdapterId { get; set; }
+        public string SwitchId { get; set; }
+    }
+
+    public class PSCVmmHost
+    {
+        public Guid ID { get; set; }
+
+        public string Name { get; set; }
+
+        public string ComputerName { get; set; }
+
+        public string DomainName { get; set; }
+
+        public int MemoryReserveMB { get; set; }
+
+        public int LogicalProcessorCount { get; set; }
+
+        public long TotalMemory { get; set; }
+
+        public string VMHostGroup { get; set; }
+
+        public string HostCluster { get; set; }
+
+        public System.Management.Automation.PSObject VMs { get; set; }
+
+        public System.Management.Automation.PSObject DiskVolumes { get; set; }
+
+        public string PhysicalMachine { get; set; }
+
+        public string VirtualServerState { get; set; }
+
+        public string FQDN { get; set; }
+
+        public string OperatingSystem { get; set; }
+
+        public string OperatingSystemVersion { get; set; }
+
+        /// <summary>
+        /// Returns an empty list when the property is absent, but null when the wrapped object is
+        /// not an ArrayList.
+        /// </summary>
+        public System.Collections.ArrayList GetVms()
+        {
+            if (VMs == null)
+                return new System.Collections.ArrayList();
+            return VMs.BaseObject as System.Collections.ArrayList;
+        }
+
+        public System.Collections.ArrayList GetDiskVolumes()
+        {
+            if (DiskVolumes == null)
+                return new System.Collections.ArrayList();
+            return DiskVolumes.BaseObject as System.Collections.ArrayList;
+        }
+    }
+
+    public class PSCVmmSample
+    {
+
+        public string VMId { get; set; }
+
+        public string Name { get; set; }
+
+        public string ComputerName { get; set; }
+
+        public string OperatingSystem { get; set; }
+
+        public string Status { get; set; }
+
+        public string VirutalMachineState { get; set; }
+
+        public int Memory { get; set; }
+
+        public int CPUCount { get; set; }
+    }
+
+    public class PSCVmmMachine
+    {
+        public string VMId { get; set; }
+
+        public string Name { get; set; }
+
+        public string ComputerName { get; set; }
+
+        public string OperatingSystem { get; set; }
+
+        public int MemoryAssignedMB { get; set; }
+
+        public int DynamicMemoryDemandMB { get; set; }
+
+        public string Location { get; set; }
+
+        public long TotalSize { get; set; }
+
+        public string Status { get; set; }
+
+        public string StatusString { get; set; }
+
+        public int CPUCount { get; set; }
+
+
+        public int Memory { get; set; }
+
+        public int CPUPerVirtualNumaNodeMaximum { get; set; }
+
+        public System.Management.Automation.PSObject VMCheckpoints { get; set; }
+
+
+        public string CheckpointLocation { get; set; }
+
+        public Guid LastRestoredCheckpointID { get; set; }
+
+
+        public string LastRestoredVMCheckpoint { get; set; }
+
+        public string VMCPath { get; set; }
+
+        public System.Management.Automation.PSObject VirtualHardDisks { get; set; }
+
+        public System.Collections.ArrayList GetCheckpoints()
+        {
+            if (VMCheckpoints == null)
+                return new System.Collections.ArrayList();
+            return VMCheckpoints.BaseObject as System.Collections.ArrayList;
+        }
+
+        public System.Collections.ArrayList GetHardDisks()
+        {
+            if (VirtualHardDisks == null)
+                return new System.Collections.ArrayList();
+            return VirtualHardDisks.BaseObject as System.Collections.ArrayList;
+        }
+
+
+    }
+
+    public class PSCVmmServer 
+    {
+
+    }
+
+    public class ScvmmRunAccount 
+    {
+        public string Name { get; set; }
+
+        public string UserName { get; set; }
+
+        public string Domain { get; set; }
+
+        public bool Enabled { get; set; }
+
+        public bool IsBuiltIn { get; set; }
+
+        public string UserRoleID { get; set; }
+
+        public string UserRole { get; set; }
+
+        public string Owner { get; set; }
+
+        public string ObjectType { get; set; }
+
+        public string Accessibility { get; set; }
+
+        public bool IsViewOnly { get; set; }
+
+        public string Description { get; set; }
+
+        public string ID { get; set; }
+
+        public bool MarkedForDeletion { get; set; }
+
+        public bool IsFullyCached { get; set; }
+    }
+
+
+    public class SCRunAccountConsumer
+    {
+        public string Name { get; set; }
+
+        public string RunAsAccount { get; set; }
+
+        public string ConsumerObject { get; set; }
+
+        public string ID { get; set; }
+    }
+
+    /// <summary>
+    /// Tracks one task's completion; IsFinish goes through Interlocked so it can be polled from
+    /// another thread.
+    /// </summary>
+    public class StatusMonitor
+   {
+    
+        private volatile int isFinish;
+        public StatusMonitor()
+        { 
+        }
+
+        public int TaskID { get; set; }
+
+        public int IsFinish 
+        {
+            get { return isFinish; }
+
+            set
+            {
+                System.Threading.Interlocked.Exchange(ref isFinish, value);
+            }
+        }
+
+
+        public DateTime StartTime { get; set; }
+
+        public string ErrorMessage { get; set; }
+
+        /// <summary>
+        /// True once more than five minutes have passed since StartTime, by local clock.
+        /// </summary>
+        public bool TimeOut() 
+        {
+         return   StartTime.AddMinutes(5) < DateTime.Now;
+        
+        }
+
+    }
+
+
+    /// <summary>
+    /// Job-wide progress and counters shared across VM workers; the counters use Interlocked writes
+    /// and the totals use locks.
+    /// </summary>
+    public class TaskBase
+    {
+        /// <summary>
+        /// These locks are static, so every TaskBase instance waits on the same two locks.
+        /// </summary>
+        static object lockBackup = new object();
+
+        static object lockPercent = new object();
+
+        private volatile int _successCnt;
+
+        private volatile int _failedCnt;
+
+        private long _totalSize;
+
+        private volatile int _totalPercent;
+
+        private volatile int _taskStatus;
+
+        public TaskBase()
+        {
+            CopyFiles = new List<string>();
+        }
+
+
+        public int TaskID { get; set; }
+
+        public int SuccessCount 
+        {
+
+            get { return _successCnt; }
+
+            set 
+            {
+                System.Threading.Interlocked.Exchange(ref _successCnt, value);
+            }
+        }
+
+        public int TaskStatus
+        {
+            get { return _taskStatus; }
+
+            set
+            {
+                System.Threading.Interlocked.Exchange(ref _taskStatus, value);
+            }
+        }
+
+        public int FailedCount
+        {
+
+            get { return _failedCnt; }
+
+            set
+            {
+                System.Threading.Interlocked.Exchange(ref _failedCnt, value);
+            }
+        }
+
+
+        public decimal VMPercent { get; set; }
+        public long TotalSize
+        {
+            get 
+            {
+                lock (lockBackup)
+                    return this._totalSize;
+            }
+            set 
+            {
+                lock (lockBackup)
+                    this._totalSize = value;
+            }
+        }
+
+        /// <summary>
+        /// The locked increment keeps parallel workers from losing updates to the running byte
+        /// total.
+        /// </summary>
+        public void AddTotalSize(long size) 
+        {
+            lock (lockBackup)
+                _totalSize += size;
+        
+        }
+
+        public int TotalPercent
+        {
+            get { return _totalPercent; }
+            set
+            {
+                System.Threading.Interlocked.Exchange(ref _totalPercent, value);
+            }
+        }
+        /// <summary>
+        /// The add runs under lockPercent, but the TotalPercent setter uses Interlocked without
+        /// that lock, so a set and an add running at once can overwrite each other.
+        /// </summary>
+        public void AddTotalPercent(int vmPercent)
+        {
+            lock (lockPercent)
+                _totalPercent += vmPercent;
+        
+        }
+
+    
+        public List<string> CopyFiles { get; set; }
+
+
+    }
+
+}

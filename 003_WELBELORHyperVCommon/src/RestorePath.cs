@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+
+namespace WELBELOR.HyperV.Common
+{
+    /// <summary>
+    /// Destination folders for a restore; RestoreFiles always starts empty.
+    /// </summary>
+    public class RestorePath
+    {
+        public RestorePath()
+        {
+            RestoreFiles=new List<PSFileInfo>();
+        }
+        public string ConfigFileExtensionName { get; set; }
+        public string ConfigDestPath { get; set; }
+
+
+        public string SnapshotDestPath { get; set; }
+
+        public string HardDiskDestPath { get; set; }
+
+        public string BackupConfigPath { get; set; }
+
+        public string ShareName { get; set; }
+
+        public List<PSFileInfo> RestoreFiles { get; set; }
+
+        /// <summary>
+        /// Returns the parent folder of SnapshotDestPath, e.g. D:\VM\Snapshots\ gives D:\VM.
+        /// </summary>
+        public string GetSnapshotPath()
+        {
+            if (string.IsNullOrEmpty(SnapshotDestPath))
+                return "";
+            // Strips one trailing slash first, which also rewrites the property itself.
+            if (SnapshotDestPath.EndsWith("\\"))
+                SnapshotDestPath = SnapshotDestPath.Substring(0, SnapshotDestPath.Length - 1);
+            // A path with no backslash makes LastIndexOf return -1, and Substring then throws.
+            return SnapshotDestPath.Substring(0, SnapshotDestPath.LastIndexOf("\\"));
+        }
+    }
+}
