@@ -8,7 +8,7 @@ namespace WELBELOR.HyperV.Common
     /// Backup settings for one VM; TempPath and IsFullbackup are JsonIgnore and are lost when
     /// serialized.
     /// </summary>
-    public class BackupContext : BaseContext
+    public partial class BackupContext : BaseContext
     {
         //备份存储类型
         public StoreType StoreType { get; set; }

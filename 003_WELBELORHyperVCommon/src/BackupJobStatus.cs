@@ -37,7 +37,11 @@ namespace WELBELOR.HyperV.Common
         /// <summary>
         /// 亚马逊WIN10需求
         /// </summary>
-        S3 = 4
+        S3 = 4,
+        Local = 5,
+        Remote = 6,
+        LocalWithRemote = 7,
+        Unknown = 8
     }
 
     /// <summary>

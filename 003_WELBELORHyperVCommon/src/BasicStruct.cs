@@ -16,7 +16,7 @@ namespace WELBELOR.HyperV.Common
     /// <summary>
     /// 数据中心
     /// </summary>
-    public class CenterInfo : BaseInfo
+    public partial class CenterInfo : BaseInfo
     {
         /// <summary>
         /// Storages always starts empty.
@@ -133,121 +133,5 @@ namespace WELBELOR.HyperV.Common
         public string[] IPAddresses { get; set; }
 
         public Guid VMId { get; set; }
-    }
-    /// <summary>
-    /// 虚拟机监控信息
-    /// </summary>
-    public class HypervisorInfo
-    {
-        /// <summary>
-        /// Backing field for BackupSet, filled the first time GetBackupParameter runs.
-        /// </summary>
-        BackupContext _set;
-        /// <summary>
-        /// 客户端定义的虚拟机唯一标识，ip+端口
-        /// </summary>
-        public string UUID { get; set; }
-
-        public string Name { get; set; }
-
-        /// <summary>
-        /// powershell脚本所在服务器
-        /// </summary>
-        public string ComputerName { get; set; }
-
-        /// <summary>
-        /// ip地址
-        /// </summary>
-        public string IpAddress { get; set; }
-
-        /// <summary>
-        /// 端口
-        /// </summary>
-        public int Port { get; set; }
-
-        /// <summary>
-        /// HostInfo中统一用此账户名密码
-        /// </summary>
-        public string UserName { get; set; }
-
-        /// <summary>
-        /// HostInfo中统一用此账户名密码
-        /// </summary>
-        public string Password { get; set; }
-
-        /// <summary>
-        /// 虚拟机类型
-        /// </summary>
-        public VirutalCategory VirutalCategory { get; set; }
-
-        /// <summary>
-        /// 虚拟机类型的值，通常为当前服务器的hostid? (long化）
-        /// </summary>
-        public int VirtualCategoryValue { get; set; }
-
-        /// <summary>
-        /// 主机 / abm
-        /// </summary>
-        public bool HostByOS { get; set; }
-
-        /// <summary>
-        /// Setting BackupSet replaces what GetBackupParameter returns later.
-        /// </summary>
-        public BackupContext BackupSet { get => _set; set => _set = value; }
-
-        /// <summary>
-        /// 获取备份参数
-        /// </summary>
-        public BackupContext GetBackupParameter()
-        {
-            // Builds the settings once from this hypervisor's path and account, then returns the
-            // same object each time.
-            if (_set == null)
-                _set = new BackupContext()
-                {
-                    BackupPath = this.BackupPath,
-                    StoreType = StoreType.VMHost,
-                    UserName = UserName,
-                    Password = Password
-                };
-            return _set;
-        }
-
-        string _backupPath = "";
-        /// <summary>
-        /// 备份目录， 如果本地服务器已经制定到某个盘，则备份目录为D:\直接返回配置里目录，
-        /// 如果制定某个非盘路径，比如D:\mnt<para />,则备份目录为D:\mnt\BackupSet_xxxx
-        /// </summary>
-        public string BackupPath
-        {
-            // An empty or null path falls back to C:\Export, so the getter never returns empty.
-            get
-            {
-                if (string.IsNullOrEmpty(_backupPath))
-                    return "C:\\Export";
-                return _backupPath;
-            }
-            set
-            {
-                _backupPath = value;
-            }
-        }
-
-        /// <summary>
-        /// Joins IP, user and password with commas; a comma in any of them makes the string
-        /// ambiguous.
-        /// </summary>
-        public string GetConnectString()
-        {
-            return string.Format("{0},{1},{2}", IpAddress, UserName, Password);
-        }
-
-        /// <summary>
-        /// Only the two loopback forms count; ::1 or a machine name of this host does not.
-        /// </summary>
-        public bool IsLocal()
-        {
-            return IpAddress.ToLower() == "localhost" || IpAddress == "127.0.0.1";
-        }
     }
 }

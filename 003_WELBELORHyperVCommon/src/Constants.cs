@@ -3,7 +3,7 @@ namespace WELBELOR.HyperV.Common
     /// <summary>
     /// Folder names and default Hyper-V paths used when building restore paths.
     /// </summary>
-    public static class Constants
+    public static partial class Constants
     {
         //快照文件夹
         public const string FN_Snapshot = "Snapshots";
@@ -11,14 +11,6 @@ namespace WELBELOR.HyperV.Common
         public const string FN_HardDisk = "Virtual Hard Disks";
         //配置文件夹
         public const string FN_Machines = "Virtual Machines";
-
-        //默认Hyper-v中虚拟机配置文件和硬盘路径
-        public const string FN_DefualtHardDiskPath = @"C:\Users\Public\Documents\Hyper-V";
-
-        /// <summary>
-        /// Default folder for VM configuration files.
-        /// </summary>
-        public const string FN_DefualtConfigPath = @"C:\ProgramData\Microsoft\Windows\Hyper-V";
 
         //备份配置路径 增加一个配置文件夹, 同一个配置文件夹下导入已经生成的快照合并补全VHD
         public const string FN_Restore = "DortavikRestore";

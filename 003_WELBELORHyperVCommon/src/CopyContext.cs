@@ -7,7 +7,7 @@ namespace WELBELOR.HyperV.Common
     /// Progress and result state for one copy job; the constructor creates the mapping and log
     /// list, so both start empty, never null.
     /// </summary>
-    public class CopyContext
+    public partial class CopyContext
     {
         public CopyContext()
         {

@@ -3,66 +3,7 @@ using System.Collections.Generic;
 
 namespace WELBELOR.HyperV.Common
 {
-    public class PSCpu
-    {
 
-        public int Count { get; set; }
-
-        public Guid VMId { get; set; }
-    }
-    public class PSFileInfo
-    {
-        public DateTime LastWriteTime { get; set; }
-        public long Length { get; set; }
-        public string Name { get; set; }
-
-        public string Mode { get; set; }
-    }
-
-    public class RestoreFileInfo : PSFileInfo
-    {
-        public BackupLocationType LocationType { get; set; }
-
-        public string UserName { get; set; }
-
-        public string Password { get; set; }
-
-        public string StartPath { get; set; }
-
-    }
-
-    public class PSHardDiskDrive
-    {
-        public Guid VMId { get; set; }
-
-
-        public string VMName { get; set; }
-
-        public string ControllerType { get; set; }
-
-        public int ControllerNumber { get; set; }
-
-
-        public int ControllerLocation { get; set; }
-
-        public int DiskNumber { get; set; }
-
-        public string Path { get; set; }
-
-        public string Name { get; set; }
-    }
-
-    
-    public class PSHost
-    {
-
-        public string VirtualHardDiskPath { get; set; }
-
-        public string VirtualMachinePath { get; set; }
-
-
-        public string FullQualifiedDomaiName { get; set; }
-    }
     public class PSIpAddress
     {
 
@@ -71,40 +12,6 @@ namespace WELBELOR.HyperV.Common
         public string AddressFamily { get; set; }
 
         public string IPAddressToString { get; set; }
-    }
-
-    public class PSMemory
-    {
-        public long Startup { get; set; }
-
-        public Guid VMId { get; set; }
-    }
-
-    public class PSnapshotDisk
-    {
-        public string VMCheckpointId { get; set; }
-        public string VMCheckpointName { get; set; }
-        public string Path { get; set; }
-        public Guid VMId { get; set; }
-
-        public Guid VMSnapshotId { get; set; }
-
-
-        public bool IsDeleted { get; set; }
-
-       
-    }
-
-    public class PSNetworkAdapter 
-    {
-
-        public string SwitchName { get; set; }
-
-        public string MacAddress { get; set; }
-
-        public string[] IPAddresses { get; set; }
-
-        public Guid VMId { get; set; }
     }
 
     /// <summary>
@@ -121,7 +28,6 @@ namespace WELBELOR.HyperV.Common
            _fieldIndex = new Dictionary<string, int>();
 
         }
-
 
         public PSParser(List<string> queryCollection)
         {
@@ -168,9 +74,7 @@ namespace WELBELOR.HyperV.Common
             }
         }
 
-
         private List<string> queryCollection;
-
 
         public List<string> QueryCollection
         {
@@ -191,7 +95,6 @@ namespace WELBELOR.HyperV.Common
         {
             get { return _fieldIndex; }
         }
-
 
         public  Dictionary<int, List<Tuple<string, string>>> Datas { get; set; }
 
@@ -215,103 +118,6 @@ namespace WELBELOR.HyperV.Common
             return rtn;
         }
 
-    }
-
-    public class PSSnapShot
-    {
-        public string ComputerName { get; set; }
-        public DateTime CreationTime { get; set; }
-        public bool DynamicMemoryEnabled { get; set; }
-        public int Generation { get; set; }
-        public Guid Id { get; set; }
-        public bool IsClustered { get; set; }
-        public bool IsDeleted { get; set; }
-        public long MemoryMaximum { get; set; }
-        public long MemoryMinimum { get; set; }
-        public long MemoryStartup { get; set; }
-        public string Name { get; set; }
-        public string Notes { get; set; }
-        public Guid ParentSnapshotId { get; set; }
-        public string ParentSnapshotName { get; set; }
-        public string Path { get; set; }
-        public long ProcessorCount { get; set; }
-        public long SizeOfSystemFiles { get; set; }
-        public string Version { get; set; }
-        public Guid VMId { get; set; }
-        public string VMName { get; set; }
-    }
-    public class PSVhdFilecs
-    {
-
-        public string Path { get; set; }
-
-        public string VhdFormat { get; set; }
-
-        public string VhdType { get; set; }
-
-        public long FileSize { get; set; }
-
-        public long Size { get; set; }
-
-        public string ParentPath { get; set; }
-
-        public string DiskIdentifier { get; set; }
-
-    }
-    public class PSVmInfo
-    {
-        public Guid VMId { get; set; }
-        public string VMName { get; set; }
-        public string ComputerName { get; set; }
-        public string ConfigurationLocation { get; set; }
-        public int CPUUsage { get; set; }
-        public DateTime CreationTime { get; set; }
-        public int Generation { get; set; }
-        public Guid Id { get; set; }
-        public bool IsClustered { get; set; }
-        public bool IsDeleted { get; set; }
-        public long MemoryAssigned { get; set; }
-        public long MemoryMaximum { get; set; }
-        public long MemoryStartup { get; set; }
-        public string Name { get; set; }
-        public string Path { get; set; }
-        public string PrimaryStatusDescription { get; set; }
-        public long ProcessorCount { get; set; }
-        public bool ResourceMeteringEnabled { get; set; }
-        public string SnapshotFileLocation { get; set; }
-        public string State { get; set; }
-        public string Status { get; set; }
-        public string Version { get; set; }
-    }
-
-    public class PSVmSampleInfo
-    {
-      
-        public long MemoryAssigned { get; set; }
-        public long MemoryMaximum { get; set; }
-        public long MemoryStartup { get; set; }
-        public long ProcessorCount { get; set; }
-    }
-
-    public class VmConfig : PSVmSampleInfo
-    { 
-        public string MacAddress { get; set; }
-
-        public string IpAddress { get; set; }
-    }
-
-    public class PSwitch
-    {
-        public string Name { get; set; }
-        public bool IsManagementOs { get; set; }
-        public string VMName { get; set; }
-        public string SwitchName { get; set; }
-        public string MacAddress { get; set; }
-        public string Status { get; set; }
-        public string IPAddresses { get; set; }
-        public Guid DeviceId { get; set; }
-        public string AdapterId { get; set; }
-        public string SwitchId { get; set; }
     }
 
     public class PSCVmmHost
@@ -411,18 +217,15 @@ namespace WELBELOR.HyperV.Common
 
         public int CPUCount { get; set; }
 
-
         public int Memory { get; set; }
 
         public int CPUPerVirtualNumaNodeMaximum { get; set; }
 
         public System.Management.Automation.PSObject VMCheckpoints { get; set; }
 
-
         public string CheckpointLocation { get; set; }
 
         public Guid LastRestoredCheckpointID { get; set; }
-
 
         public string LastRestoredVMCheckpoint { get; set; }
 
@@ -443,7 +246,6 @@ namespace WELBELOR.HyperV.Common
                 return new System.Collections.ArrayList();
             return VirtualHardDisks.BaseObject as System.Collections.ArrayList;
         }
-
 
     }
 
@@ -485,7 +287,6 @@ namespace WELBELOR.HyperV.Common
         public bool IsFullyCached { get; set; }
     }
 
-
     public class SCRunAccountConsumer
     {
         public string Name { get; set; }
@@ -495,162 +296,6 @@ namespace WELBELOR.HyperV.Common
         public string ConsumerObject { get; set; }
 
         public string ID { get; set; }
-    }
-
-    /// <summary>
-    /// Tracks one task's completion; IsFinish goes through Interlocked so it can be polled from
-    /// another thread.
-    /// </summary>
-    public class StatusMonitor
-   {
-    
-        private volatile int isFinish;
-        public StatusMonitor()
-        { 
-        }
-
-        public int TaskID { get; set; }
-
-        public int IsFinish 
-        {
-            get { return isFinish; }
-
-            set
-            {
-                System.Threading.Interlocked.Exchange(ref isFinish, value);
-            }
-        }
-
-
-        public DateTime StartTime { get; set; }
-
-        public string ErrorMessage { get; set; }
-
-        /// <summary>
-        /// True once more than five minutes have passed since StartTime, by local clock.
-        /// </summary>
-        public bool TimeOut() 
-        {
-         return   StartTime.AddMinutes(5) < DateTime.Now;
-        
-        }
-
-    }
-
-
-    /// <summary>
-    /// Job-wide progress and counters shared across VM workers; the counters use Interlocked writes
-    /// and the totals use locks.
-    /// </summary>
-    public class TaskBase
-    {
-        /// <summary>
-        /// These locks are static, so every TaskBase instance waits on the same two locks.
-        /// </summary>
-        static object lockBackup = new object();
-
-        static object lockPercent = new object();
-
-        private volatile int _successCnt;
-
-        private volatile int _failedCnt;
-
-        private long _totalSize;
-
-        private volatile int _totalPercent;
-
-        private volatile int _taskStatus;
-
-        public TaskBase()
-        {
-            CopyFiles = new List<string>();
-        }
-
-
-        public int TaskID { get; set; }
-
-        public int SuccessCount 
-        {
-
-            get { return _successCnt; }
-
-            set 
-            {
-                System.Threading.Interlocked.Exchange(ref _successCnt, value);
-            }
-        }
-
-        public int TaskStatus
-        {
-            get { return _taskStatus; }
-
-            set
-            {
-                System.Threading.Interlocked.Exchange(ref _taskStatus, value);
-            }
-        }
-
-        public int FailedCount
-        {
-
-            get { return _failedCnt; }
-
-            set
-            {
-                System.Threading.Interlocked.Exchange(ref _failedCnt, value);
-            }
-        }
-
-
-        public decimal VMPercent { get; set; }
-        public long TotalSize
-        {
-            get 
-            {
-                lock (lockBackup)
-                    return this._totalSize;
-            }
-            set 
-            {
-                lock (lockBackup)
-                    this._totalSize = value;
-            }
-        }
-
-        /// <summary>
-        /// The locked increment keeps parallel workers from losing updates to the running byte
-        /// total.
-        /// </summary>
-        public void AddTotalSize(long size) 
-        {
-            lock (lockBackup)
-                _totalSize += size;
-        
-        }
-
-        public int TotalPercent
-        {
-            get { return _totalPercent; }
-            set
-            {
-                System.Threading.Interlocked.Exchange(ref _totalPercent, value);
-            }
-        }
-        /// <summary>
-        /// The add runs under lockPercent, but the TotalPercent setter uses Interlocked without
-        /// that lock, so a set and an add running at once can overwrite each other.
-        /// </summary>
-        public void AddTotalPercent(int vmPercent)
-        {
-            lock (lockPercent)
-                _totalPercent += vmPercent;
-        
-        }
-
-    
-        public List<string> CopyFiles { get; set; }
-
-
     }
 
 }

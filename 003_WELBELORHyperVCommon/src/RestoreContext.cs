@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Win32.SafeHandles;
 
 namespace WELBELOR.HyperV.Common
 {
     /// <summary>
     /// Restore settings: source, destination, naming and the last error seen.
     /// </summary>
-    public class RestoreContext: BaseContext
+    public partial class RestoreContext: BaseContext
     {
         public string BackupFileFullFolder { get; set; }
         public BackupLocationType LocationType { get; set; }

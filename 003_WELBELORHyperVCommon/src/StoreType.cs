@@ -9,5 +9,9 @@ namespace WELBELOR.HyperV.Common
         /// Explicit values leave 3 unused; keep existing numbers fixed.
         /// </summary>
         S3 = 4,
+        LocalPath = 5,
+        RemoteWin = 6,
+        GlusterFS = 7,
+        Unknown = 8,
     }
 }
