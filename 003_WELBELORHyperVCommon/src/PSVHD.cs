@@ -56,18 +56,17 @@ namespace WELBELOR.HyperV.Common
                 var colName = item.Split(':');
                 var key = colName[0].Trim();
                 item = item.Substring(colName[0].Length + 1);
-                // This compares against the untrimmed key while the stored keys are trimmed, so a
-                // padded key never matches and the repeat check fails.
-                if (detailLst.Find((f) => { return f.Item1 == colName[0]; }) != null)
+                // A trimmed key that the current record already holds starts the next record.
+                if (detailLst.Find((f) => { return f.Item1 == key; }) != null)
                 {
                     detailLst = new List<Tuple<string, string>>();
                     detailCount++;
                     this.Datas.Add(detailCount, detailLst);
                 }
-                else
+                else if (detailCount == 0)
                 {
                     // Only keys from the first record are indexed; a key missing from the first
-                    // record but present later throws on Add because of its duplicate index.
+                    // record is not indexed.
                     _fieldIndex.Add(key.ToLower(), i);
                 }
                 this.Datas[detailCount].Add(new Tuple<string, string>(key, item));
