@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 
 using Thrift;
-using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
 

@@ -1615,5 +1615,7 @@ namespace RPC.VM
       RPC.MSG.ResponseGetVMDetail GetVMDetail(RPC.MSG.MsgGetVMDetailFromVHost theVM);
     }
 
+    public interface Iface : ISync {}
+
   }
 }

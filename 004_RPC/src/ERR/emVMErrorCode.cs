@@ -1,0 +1,7 @@
+namespace RPC.ERR
+{
+  public enum emVMErrorCode
+  {
+    VEC_NOERROR = 0,
+  }
+}
