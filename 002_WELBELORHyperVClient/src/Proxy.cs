@@ -464,8 +464,7 @@ namespace WELBELOR.HyperVClient
                 StrName = bakCtx.VmName,
                 ListDisks = new List<VMDisk>()
             };
-            // The storage path is the disk path up to its last backslash; a path without a
-            // backslash makes LastIndexOf return -1 and Substring throw.
+            // The storage path is the disk path up to its last backslash or slash.
             foreach (VmVHDisk disk in bakCtx.DiskInfos)
             {
                 var vmDisk = new VMDisk()
@@ -473,7 +472,7 @@ namespace WELBELOR.HyperVClient
                     IChannel = disk.ControllerNumber,
                     LlSizeAlloc = disk.allocSize,
                     LlSizeReal = disk.RealSize,
-                    StrStoragePath = disk.Path.Substring(0, disk.Path.LastIndexOf("\\")),
+                    StrStoragePath = disk.Path.Substring(0, disk.Path.LastIndexOfAny(new[] { '\\', '/' })),
                     StrUuid = disk.ID,
                     StrName = disk.Name
                 };

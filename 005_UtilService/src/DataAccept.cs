@@ -1,10 +1,7 @@
-using MicroUtil;
 using Microsoft.Win32;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using System.Management;
 using System.Net;
-using ZenriLiaPT.Services;
 
 namespace UtilService
 {

@@ -1,20 +1,12 @@
-using System.ServiceProcess;
 using System.Timers;
 using System.Web;
-using ZenriLiaPT.Services;
-using JTLib;
-using MSPSEngine.Core;
-using MicroUtil;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
-using RPC.HyperVDetect;
 using RPC.VM;
-using CSharpRPC;
 using System.Management;
 using Thrift.Server;
 using Thrift.Transports.Server;
 using Thrift.Transports;
-using Thrift.Protocols;
 
 namespace UtilService
 {
