@@ -81,9 +81,12 @@ namespace Tests
             short port = 19077;
             while (listener == null)
             {
-                try { listener = new TcpListener(IPAddress.Loopback, port); listener.Start(); }
+                try { listener = new TcpListener(IPAddress.Loopback, port); listener.Start(); listener.Stop(); }
                 catch (SocketException) { listener = null; port++; }
             }
+            // Made while nothing listens: the failed connect leaves no wait, so the first report reconnects.
+            var callBack = new TaskCallBack("127.0.0.1", port);
+            listener.Start();
             TMessage call = default;
             var args = new RpcTaskCallBackVM.SetTaskItemResult_args();
             var serving = new Thread(() =>
@@ -99,7 +102,6 @@ namespace Tests
             });
             serving.Start();
 
-            var callBack = new TaskCallBack("127.0.0.1", port);
             callBack.SetTaskItemResult(3, "vm1", emTaskResult.TaskResult_Failed, 4029, "no backup");
             Assert.True(serving.Join(5000));
             callBack.End();
