@@ -127,7 +127,7 @@ namespace Tests
             var item = new VMRestoreMachineExecItem
             {
                 StrSrcUuid = web, StrSrcName = "web", IBackuptime = Utils.GetJaveTimeSpan(FullTime), IBackupMode = (int)VmBackupModels.FULLBACKUP,
-                PointList = new List<BackupPointItem>(), BackupStorage = new VMBackupStorage { StrUriPath = store, ITargetType = 3 }, StrBackupFolder = web,
+                PointList = null, BackupStorage = new VMBackupStorage { StrUriPath = store, ITargetType = 3 }, StrBackupFolder = web,
                 StrTargetVCenterIP = "127.0.0.1", StrTargetVCenterUserName = "admin", BIsNew = true, StrTargetName = "web-copy",
                 ITargetCpuCore = 6, ITargetMemorySize = 1024
             };
@@ -140,12 +140,14 @@ namespace Tests
             Assert.Equal((int)emTaskResult.TaskResult_Success, (int)host.CallsOf("SetTaskResult").Last()["iResult"]);
 
             item.StrTargetName = "web-copy2";
-            item.PointList.Add(new BackupPointItem { IBackupTime = Utils.GetJaveTimeSpan(FullTime.AddDays(-1)), IBackupMode = (int)VmBackupModels.FULLBACKUP });
+            item.PointList = new List<BackupPointItem> { new BackupPointItem { IBackupTime = Utils.GetJaveTimeSpan(FullTime.AddDays(-1)), IBackupMode = (int)VmBackupModels.FULLBACKUP } };
             Proxy.RecoveryExec(23, new VMRestoreExecParam { ListVMs = new List<VMRestoreMachineExecItem> { item } });
 
             var failed = host.CallsOf("SetTaskItemResult").Last();
             Assert.Equal((23, (int)emTaskResult.TaskResult_Failed, 4029), ((int)failed["iTaskID"], (int)failed["iResult"], (int)failed["iError"]));
             Assert.Equal((int)emErrors.Code_Param_Invalid, Proxy.RecoveryExec(24, null));
+            item.BackupStorage = null;
+            Assert.Equal((int)emErrors.Code_Param_Invalid, Proxy.RecoveryExec(25, new VMRestoreExecParam { ListVMs = new List<VMRestoreMachineExecItem> { item } }));
         }
 
         [Fact]

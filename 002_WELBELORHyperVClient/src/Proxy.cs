@@ -367,15 +367,15 @@ namespace WELBELOR.HyperVClient
                                     task.CallBack.SetTaskItemTotalSize(iTaskID, vm.StrUuid, ctx.TotalSize);
                                     task.CallBack.SetTaskItemResult(iTaskID, vm.StrUuid, emTaskResult.TaskResult_Success, (int)emErrors.Code_OK, "success");
                                     task.CallBack.SetTaskItemBackupDetail(iTaskID, GetMachineDetail(vm,ctx));
-                                    // These counters are updated from several parallel loop bodies
-                                    // without a lock.
-                                    task.SuccessCount++;
+                                    // These counters are updated from several parallel loop bodies, so each
+                                    // increment takes the task's lock.
+                                    lock (task) task.SuccessCount++;
                                     task.AddTotalSize(ctx.TotalSize);
                                 }
                                 else
                                 {
                                     task.CallBack.SetTaskItemResult(iTaskID, vm.StrUuid, emTaskResult.TaskResult_Failed, exRet, message);
-                                    task.FailedCount++;
+                                    lock (task) task.FailedCount++;
                                 }
                             }
                         }
@@ -541,9 +541,12 @@ namespace WELBELOR.HyperVClient
                 taskCallBack = null;
             }
             
-            if (dicTask.ContainsKey(iTaskID))
+            lock (dicTask)
             {
-                dicTask.Remove(iTaskID);
+                if (dicTask.ContainsKey(iTaskID))
+                {
+                    dicTask.Remove(iTaskID);
+                }
             }
             GC.Collect();
         }
@@ -583,8 +586,6 @@ namespace WELBELOR.HyperVClient
                         return;
                     }
                     var ret = (int)emErrors.Code_OK;
-                    // Building the context throws when BackupStorage is null; DataCheck does not
-                    // check it for restore, and the exception escapes the parallel loop.
                     var ctx = GetRestoreContext(vm,iTaskID);
                     ctx.CurrentTask = task;
                     try
@@ -629,14 +630,14 @@ namespace WELBELOR.HyperVClient
                             
                                 if (exRet == (int)emErrors.Code_OK)
                                 {
-                                    task.SuccessCount++;
+                                    lock (task) task.SuccessCount++;
                                     task.AddTotalSize(ctx.TotalSize);
                                     task.CallBack.SetTaskItemTotalSize(iTaskID, vm.StrSrcUuid, ctx.TotalSize);
                                     task.CallBack.SetTaskItemResult(iTaskID, vm.StrSrcUuid, emTaskResult.TaskResult_Success, (int)emErrors.Code_OK, "success");
                                 }
                                 else
                                 {
-                                    task.FailedCount++;
+                                    lock (task) task.FailedCount++;
                                     task.CallBack.SetTaskItemResult(iTaskID, vm.StrSrcUuid, emTaskResult.TaskResult_Failed, exRet, message);
                                 }
                             }
@@ -725,7 +726,7 @@ namespace WELBELOR.HyperVClient
             restoreCtx.CpuCores = item.ITargetCpuCore;
             restoreCtx.MemorySize = item.ITargetMemorySize;
             //增量对应的时间点
-            item.PointList.OrderBy(p=>p.IBackupTime).ToList().ForEach(pl => {
+            item.PointList?.OrderBy(p=>p.IBackupTime).ToList().ForEach(pl => {
                 var dtp = Utils.GetCSharpDateTime(pl.IBackupTime, pl.StrBackupTime);
                 restoreCtx.BackupFileList.Add(new RestoreFileInfo()
                 {
@@ -856,6 +857,11 @@ namespace WELBELOR.HyperVClient
                     context.Logs.Add("Target vcenter user name can not be null.");
                     return false;
                 }
+                if (item.BackupStorage == null)
+                {
+                    context.Logs.Add("backup storage can not be null.");
+                    return false;
+                }
             }
             return true;
         }
@@ -866,14 +872,13 @@ namespace WELBELOR.HyperVClient
             lock (dicTask)
             {
                 isExists = dicTask.ContainsKey(iTaskID);
+                if (isExists)
+                    dicTask[iTaskID].TaskStatus = iStatus;
             }
             if (!isExists)
             {
                 return (int)emErrors.Code_TaskNotExisted;
             }
-            // The lookup runs outside the lock, so a task removed by ClearTask between the check
-            // and this line throws KeyNotFoundException.
-            dicTask[iTaskID].TaskStatus = iStatus;
             return (int)emErrors.Code_OK;
         }
 
@@ -940,8 +945,9 @@ namespace WELBELOR.HyperVClient
             // records real progress from this event.
             if (e.CompletePercent <= 0) return;
             // Events can arrive after ClearTask has removed the task; those are dropped.
-            if (!dicTask.ContainsKey(e.TaskID)) return;
-            WelbelorTask task = dicTask[e.TaskID];
+            WelbelorTask task;
+            lock (dicTask)
+                if (!dicTask.TryGetValue(e.TaskID, out task)) return;
             if (task == null) return;
             if (task.TaskStatus == (int)taskState.TaskState_Stop)
                 return;
@@ -969,21 +975,25 @@ namespace WELBELOR.HyperVClient
             // The floor can exceed the per-machine share only when vmCurrentPercent is above 100;
             // the cap keeps one machine from contributing more than its share.
             if (vmCompletedPercent > task.VMPercent) vmCompletedPercent = task.VMPercent;
-            var vmProcess = task.VmPercents.Find(v => v.VMID == VMID);
-            if (vmProcess == null)
+            // Machines on several hosts report in parallel, so the list is only touched under its lock.
+            lock (task.VmPercents)
             {
-                vmProcess = new VmProcess
+                var vmProcess = task.VmPercents.Find(v => v.VMID == VMID);
+                if (vmProcess == null)
                 {
-                    VMID = VMID,
-                    Percent = vmCompletedPercent
-                };
-                task.VmPercents.Add(vmProcess);
+                    vmProcess = new VmProcess
+                    {
+                        VMID = VMID,
+                        Percent = vmCompletedPercent
+                    };
+                    task.VmPercents.Add(vmProcess);
+                }
+                else 
+                {
+                    vmProcess.Percent = vmCompletedPercent;
+                }
+                task.TotalPercent= task.GetTotoalPercent();
             }
-            else 
-            {
-                vmProcess.Percent = vmCompletedPercent;
-            }
-            task.TotalPercent= task.GetTotoalPercent();
         }
     }
 }
