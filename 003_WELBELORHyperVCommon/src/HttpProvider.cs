@@ -93,6 +93,8 @@ namespace WELBELOR.HyperV.Common
             }
             catch (Exception ex)
             {
+                // An error status still carries a response, which holds the connection until closed.
+                (ex as WebException)?.Response?.Close();
                 return new Tuple<bool, string>(false, ex.Message);
             }
             finally

@@ -54,27 +54,28 @@ namespace WELBELOR.HyperV.Common
             DateTime time = DateTime.Now;
 
             StreamWriter sw = null;
-            try
+            lock (lockObj)
             {
-                sw = new StreamWriter(path, true);
-                sw.WriteLine("");
-                sw.WriteLine("----------------------------");
-                // The "hh" format is a 12-hour clock with no AM/PM marker, so 01:00 and 13:00
-                // print the same.
-                sw.WriteLine(time.ToString("yyyy-MM-dd hh:mm:ss"));
-                sw.WriteLine(method);
-                sw.WriteLine(message);
-                // Close runs again in finally, and a second Close on a StreamWriter does nothing.
-                sw.Close();
-            }
-            catch
-            {
-            }
-            finally
-            {
-                if (sw != null)
+                try
                 {
+                    sw = new StreamWriter(path, true);
+                    sw.WriteLine("");
+                    sw.WriteLine("----------------------------");
+                    sw.WriteLine(time.ToString("yyyy-MM-dd HH:mm:ss"));
+                    sw.WriteLine(method);
+                    sw.WriteLine(message);
+                    // Close runs again in finally, and a second Close on a StreamWriter does nothing.
                     sw.Close();
+                }
+                catch
+                {
+                }
+                finally
+                {
+                    if (sw != null)
+                    {
+                        sw.Close();
+                    }
                 }
             }
 
@@ -92,8 +93,8 @@ namespace WELBELOR.HyperV.Common
 
 
         /// <summary>
-        /// Same layout as WriteInfo, but written to Error_ files; there is no finally block, so the
-        /// writer is not closed if a write throws.
+        /// Same layout as WriteInfo, but written to Error_ files; the writer is disposed even if a
+        /// write throws.
         /// </summary>
         public void WriteError(string method, string message)
         {
@@ -103,20 +104,23 @@ namespace WELBELOR.HyperV.Common
                 System.IO.Directory.CreateDirectory(dirPath);
             string path = dirPath + "/Error_" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
             DateTime time = DateTime.Now;
-            // Calls from several threads do not lock, so concurrent opens of the same file can
-            // throw, and those entries are dropped silently.
-            try
+            // Calls from several threads take the lock, so concurrent appends to the same file
+            // don't overwrite each other.
+            lock (lockObj)
             {
-                var sw = new StreamWriter(path, true);
-                sw.WriteLine("");
-                sw.WriteLine("----------------------------");
-                sw.WriteLine(time.ToString("yyyy-MM-dd hh:mm:ss"));
-                sw.WriteLine(method);
-                sw.WriteLine(message);
-                sw.Close();
-            }
-            catch
-            {
+                try
+                {
+                    using var sw = new StreamWriter(path, true);
+                    sw.WriteLine("");
+                    sw.WriteLine("----------------------------");
+                    sw.WriteLine(time.ToString("yyyy-MM-dd HH:mm:ss"));
+                    sw.WriteLine(method);
+                    sw.WriteLine(message);
+                    sw.Close();
+                }
+                catch
+                {
+                }
             }
         }
 
@@ -133,20 +137,23 @@ namespace WELBELOR.HyperV.Common
                 System.IO.Directory.CreateDirectory(dirPath);
             string path = dirPath + "/Info_" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
             DateTime time = DateTime.Now;
-            try
+            lock (lockObj)
             {
-                var sw = new StreamWriter(path, true);
-                sw.WriteLine("");
-                sw.WriteLine("----------------------------");
-                sw.WriteLine(time.ToString("yyyy-MM-dd hh:mm:ss"));
-                sw.WriteLine(method);
+                try
+                {
+                    using var sw = new StreamWriter(path, true);
+                    sw.WriteLine("");
+                    sw.WriteLine("----------------------------");
+                    sw.WriteLine(time.ToString("yyyy-MM-dd HH:mm:ss"));
+                    sw.WriteLine(method);
 
-                foreach (var message in messages)
-                    sw.WriteLine(message);
-                sw.Close();
-            }
-            catch
-            {
+                    foreach (var message in messages)
+                        sw.WriteLine(message);
+                    sw.Close();
+                }
+                catch
+                {
+                }
             }
 
         }

@@ -51,8 +51,10 @@ namespace WELBELOR.HyperV.Common
             {
 
                 var item = queryCollection[i];
-                // A line with no colon makes the Substring below throw; only the first colon
-                // splits, so values like times keep their colons.
+                // A blank line or a line with no colon holds no field and is skipped; only the
+                // first colon splits, so values like times keep their colons.
+                if (item.IndexOf(':') < 0)
+                    continue;
                 var colName = item.Split(':');
                 var key = colName[0].Trim();
                 item = item.Substring(colName[0].Length + 1);
@@ -107,12 +109,12 @@ namespace WELBELOR.HyperV.Common
             if (Datas.Count <= row)
                 return null;
             field = field.ToLower();
-            if (!this._fieldIndex.ContainsKey(field))
+            // Each record is searched by key, since records need not list the same keys.
+            var cell = Datas[row].Find((f) => { return f.Item1.ToLower() == field; });
+            if (cell == null)
                 return "";
-            // The first-record line index is used as a position within each record; for example,
-            // with three keys per record, "Name" at index 1 is element 1 of every row.
-            string rtn = Datas[row][this._fieldIndex[field]].Item2;
-            if (string.IsNullOrEmpty(rtn) || rtn == "{null)" || rtn == "NULL")
+            string rtn = cell.Item2;
+            if (string.IsNullOrEmpty(rtn) || rtn == "(null)" || rtn == "NULL")
                 return "";
             return rtn;
         }

@@ -33,11 +33,12 @@ namespace WELBELOR.HyperV.Common
         {
             if (string.IsNullOrEmpty(SnapshotDestPath))
                 return "";
-            // Strips one trailing slash first, which also rewrites the property itself.
-            if (SnapshotDestPath.EndsWith("\\"))
-                SnapshotDestPath = SnapshotDestPath.Substring(0, SnapshotDestPath.Length - 1);
-            // A path with no backslash makes LastIndexOf return -1, and Substring then throws.
-            return SnapshotDestPath.Substring(0, SnapshotDestPath.LastIndexOf("\\"));
+            // Strips one trailing slash first; a path with no other backslash, such as a drive
+            // root, is its own parent.
+            var path = SnapshotDestPath;
+            if (path.EndsWith("\\"))
+                path = path.Substring(0, path.Length - 1);
+            return path.LastIndexOf("\\") < 0 ? path : path.Substring(0, path.LastIndexOf("\\"));
         }
     }
 }

@@ -87,7 +87,7 @@ namespace WELBELOR.HyperV.Common
                 return "";
             // A row with fewer columns than the header throws here.
             var vValue = Datas[row].Item2[FieldIndex[field.ToLower()]];
-            if (string.IsNullOrEmpty(vValue) || vValue == "{null)" || vValue == "NULL")
+            if (string.IsNullOrEmpty(vValue) || vValue == "(null)" || vValue == "NULL")
                 return "";
             else
                 return vValue;
