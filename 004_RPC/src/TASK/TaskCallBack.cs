@@ -15,7 +15,7 @@ namespace RPC.TASK
         private string                      m_strAddr;
         private short                       m_nPort;
         /// <summary>
-        /// Environment.TickCount, in milliseconds, of the last reconnect attempt or failed call. 0
+        /// Environment.TickCount64, in milliseconds, of the last reconnect attempt or failed call. 0
         /// means no wait is pending.
         /// </summary>
         private long                        m_nLastTryTime=0;
@@ -60,6 +60,8 @@ namespace RPC.TASK
             {
                 // Framed transport and the multiplexed name "RpcTaskCallBackVM" must match how the
                 // server registers this service, or every call fails.
+                // The transport of an earlier connection is closed before it is replaced.
+                if (m_pTransport != null) m_pTransport.Close();
                 m_pTransport = new TFramedTransport(
                                new TSocket(m_strAddr, m_nPort));
                 TMultiplexedProtocol protocolTaskCallBack =
@@ -107,8 +109,8 @@ namespace RPC.TASK
                             // not from the last success. For example, a stamp at tick 100000 means
                             // a call at 105000 sees 5000 < 8000 and its report is dropped, while a
                             // call at 108000 reconnects.
-                            if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) 
-                            { m_nLastTryTime = Environment.TickCount; bReconnection = true; } 
+                            if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) 
+                            { m_nLastTryTime = Environment.TickCount64; bReconnection = true; } 
                     }
                     }
                     catch (TTransportException e)
@@ -121,14 +123,14 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name,e);
                     }
                     catch (Exception e)
                     {
                         // Non-transport failures are handled the same way: the report is lost and
                         // reconnects are held off for the wait period.
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     // Reached only when the report was not sent. Without a reconnect request it is
@@ -157,8 +159,8 @@ namespace RPC.TASK
                         { m_pTaskCallBack.SetTaskItemStat(iTaskID,strUuid, iStat); return; }
                        else
                        {
-                           if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) 
-                           { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                           if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) 
+                           { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                        }
                     }
                     catch (TTransportException e)
@@ -167,12 +169,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name,e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if(bReconnection==false)
@@ -199,8 +201,8 @@ namespace RPC.TASK
                     { m_pTaskCallBack.SetTaskTotalSize(iTaskID, llTotalSize); return; }
                     else
                     {
-                        if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) 
-                        { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                        if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) 
+                        { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                     }
                     }
                     catch (TTransportException e)
@@ -209,12 +211,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -240,8 +242,8 @@ namespace RPC.TASK
                         { m_pTaskCallBack.SetTaskItemTotalSize(iTaskID,strUuid, llTotalSize); return; }
                         else
                         {
-                            if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime)
-                            { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                            if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime)
+                            { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                         }
                     }
                     catch (TTransportException e)
@@ -250,12 +252,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name,e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -282,8 +284,8 @@ namespace RPC.TASK
                     { m_pTaskCallBack.SetTaskCompletedSize(iTaskID, llCompletedSize); return; }
                     else
                     {
-                        if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) 
-                        { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                        if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) 
+                        { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                     }
                     }
                     catch (TTransportException e)
@@ -292,12 +294,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -324,8 +326,8 @@ namespace RPC.TASK
                     { m_pTaskCallBack.SetTaskItemCompletedSize(iTaskID, strUuid,llCompletedSize); return; }
                     else
                     {
-                       if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) 
-                       { m_nLastTryTime = Environment.TickCount; bReconnection = true; } 
+                       if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) 
+                       { m_nLastTryTime = Environment.TickCount64; bReconnection = true; } 
                     }
                     }
                     catch (TTransportException e)
@@ -334,12 +336,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name,e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -369,7 +371,7 @@ namespace RPC.TASK
                     }
                     else
                     {
-                       if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount; bReconnection = true; } 
+                       if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount64; bReconnection = true; } 
                     }
                     }
                     catch (TTransportException e)
@@ -378,12 +380,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -410,8 +412,8 @@ namespace RPC.TASK
                         { m_pTaskCallBack.SetTaskItemResult(iTaskID,strUuid, iResult, iError, stringErrorMsg); return; }
                         else
                         {
-                            if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) 
-                            { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                            if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) 
+                            { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                         }
                     }
                     catch (TTransportException e)
@@ -420,12 +422,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name,e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -450,7 +452,7 @@ namespace RPC.TASK
                         { m_pTaskCallBack.SetTaskAction(iTaskID, iActionId); return; }
                         else
                         {
-                            if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                            if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                         }
                     }
                     catch (TTransportException e)
@@ -459,12 +461,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -489,7 +491,7 @@ namespace RPC.TASK
                         { m_pTaskCallBack.SetTaskItemAction(iTaskID, strUuid, iActionId); return; }
                         else
                         {
-                            if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                            if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                         }
                     }
                     catch (TTransportException e)
@@ -498,12 +500,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -530,7 +532,7 @@ namespace RPC.TASK
                         { m_pTaskCallBack.SetTaskItemBackupDetail(iTaskID, vmBackupDetail); return; }
                         else
                         {
-                            if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                            if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                         }
                     }
                     catch (TTransportException e)
@@ -539,12 +541,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
@@ -571,7 +573,7 @@ namespace RPC.TASK
                         { m_pTaskCallBack.SetTaskItemBackupMode(iTaskID, strUuid, iNewBackupMode); return; }
                         else
                         {
-                            if (Environment.TickCount - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount; bReconnection = true; }
+                            if (Environment.TickCount64 - m_nLastTryTime >= m_nWaitTryTime) { m_nLastTryTime = Environment.TickCount64; bReconnection = true; }
                         }
                     }
                     catch (TTransportException e)
@@ -580,12 +582,12 @@ namespace RPC.TASK
                         if (expType == TTransportException.ExceptionType.NotOpen)
                         { bReconnection = true; }
                         else
-                        { m_nLastTryTime = Environment.TickCount; }
+                        { m_nLastTryTime = Environment.TickCount64; }
                         Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     catch (Exception e)
                     {
-                        m_nLastTryTime = Environment.TickCount;
+                        m_nLastTryTime = Environment.TickCount64;
                        Debug(MethodBase.GetCurrentMethod().Name, e);
                     }
                     if (bReconnection == false)
