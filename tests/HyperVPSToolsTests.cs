@@ -36,7 +36,7 @@ namespace Tests
             Run("gcc", $"-shared -fPIC -o {work}/libssl.so.1.0.0 -Wl,-soname,libssl.so.1.0.0 {work}/s.c");
             string madeDirs = Directory.Exists("/opt/microsoft") ? (Directory.Exists(PowerShellDir) ? null : PowerShellDir) : "/opt/microsoft";
             Directory.CreateDirectory(PowerShellDir);
-            Run("gcc", $"-shared -fPIC -o {LibMi} {work}/m.c -Wl,--no-as-needed -lm {work}/libssl.so.1.0.0");
+            Run("gcc", $"-shared -fPIC -o {LibMi} {work}/m.c -Wl,--no-as-needed {work}/libssl.so.1.0.0 -lm");
             File.Delete(work + "/libssl.so.1.0.0");
             string ldd = Run("ldd", LibMi);
             string libm = ldd.Substring(ldd.IndexOf("libm.so.6 => ") + 13).Split(' ')[0];

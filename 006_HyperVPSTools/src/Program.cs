@@ -28,10 +28,11 @@ namespace HyperV_PSTools
                 // ldd prints "name => path (address)", so index 0 is the name (with leading tab,
                 // hence Trim) and index 2 is the resolved path.
                 var line = item.Split(' ');
-                if (string.IsNullOrEmpty(libsslPath))
+                if (string.IsNullOrEmpty(libsslPath) && line[2].LastIndexOf("/") >= 0)
                 {
                     // The system library folder is taken from the first resolved dependency, e.g.
-                    // "/usr/lib/x86_64-linux-gnu/libc.so.6" gives "/usr/lib/x86_64-linux-gnu".
+                    // "/usr/lib/x86_64-linux-gnu/libc.so.6" gives "/usr/lib/x86_64-linux-gnu";
+                    // a "not found" line holds no path and is passed over.
                     libsslPath = line[2].Substring(0, line[2].LastIndexOf("/"));
                 }
                 if (line[0].Trim() != "libssl.so.1.0.0")
