@@ -59,8 +59,8 @@ namespace VMHelper
                         actions.MoveToElement(li[j]);
                         if (actions != null)
                         {
-                            actions.Perform();
                             actions.Click();
+                            actions.Perform();
                             driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(2);
                         }
 
@@ -79,11 +79,11 @@ namespace VMHelper
                                 actions2.MoveToElement(spanList[k]);
                                 if (actions2 != null)
                                 {
-                                    actions2.Perform();
                                     actions2.Click();
+                                    actions2.Perform();
                                     driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(2);
-                                    actions2.Perform();
                                     actions2.Click();
+                                    actions2.Perform();
                                 }
                                 
                                 findvms = true;
@@ -138,11 +138,11 @@ namespace VMHelper
                         actions.MoveToElement(aList[0]);
                         if (actions != null)
                         {
-                            actions.Perform();
                             actions.Click();
+                            actions.Perform();
                             driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(2);
-                            actions.Perform();
                             actions.Click();
+                            actions.Perform();
                         }
 
                         findvm = true;
@@ -237,8 +237,8 @@ namespace VMHelper
                         }
                         // The loop stops at the first matching snapshot, so only one snapshot with
                         // a duplicate name is removed per call; if no name matches, nothing is
-                        // clicked and the method still reports success.
-                        break; //find the snapshot that to be removed
+                        // clicked and the method reports failure.
+                        return new Tuple<bool, string>(true, "success"); //find the snapshot that to be removed
                     }
                     catch(Exception ex)
                     {
@@ -255,7 +255,7 @@ namespace VMHelper
                 this.Close(); 
             }
 
-            return new Tuple<bool, string>(true, "success");
+            return new Tuple<bool, string>(false, "The specify snapshot '" + ctx.SnapshotName + "' not found.");
         }
 
         public Tuple<bool, string> CreateSnapshot(OpContext ctx)
@@ -354,9 +354,8 @@ namespace VMHelper
                 if (elActButton != null)
                 {
                     Actions actions = new Actions(driver);
-                    // The pointer is moved by an offset taken from the button's page position
-                    // rather than onto the element itself.
-                    actions.MoveByOffset(elActButton.Location.X+5, elActButton.Location.Y-5).ContextClick().Perform();
+                    // The pointer is moved onto the button itself before the right-click.
+                    actions.MoveToElement(elActButton).ContextClick().Perform();
                     driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(2);
 
                     //setp 2
@@ -371,7 +370,7 @@ namespace VMHelper
                         {
                             int retry = 0;
                             // The manage entry is clicked up to 4 times; when every attempt
-                            // throws, the loop ends and success is still returned.
+                            // throws, the last error is returned as a failure.
                             while (true)
                             {
                                 try
@@ -384,7 +383,7 @@ namespace VMHelper
                                 {
                                     retry++;
                                     if (retry > 3)
-                                        break;
+                                        throw;
                                 }
                             }
 
@@ -467,10 +466,14 @@ namespace VMHelper
                 {
                     try
                     {
-                        // The result of each disk call is not checked, so only a thrown exception
-                        // counts as a failure here; a non-zero return code from the inner
-                        // AddConfig leaves flag true.
-                        AddConfig(dsk, "TRUE", false);
+                        // A thrown exception is retried; a non-zero return code from the inner
+                        // AddConfig marks this disk as failed.
+                        var dskRet = AddConfig(dsk, "TRUE", false);
+                        if (dskRet.Item1 != 0)
+                        {
+                            msg = "config cbt: failed." + dskRet.Item2;
+                            flag = false;
+                        }
                         break;
                     }
                     catch (Exception ex2)
@@ -608,10 +611,9 @@ namespace VMHelper
 
 
                     int backNum2 = 20;
-                    // The emptiness test looks at the first cell while the count comes from the
-                    // second, so the value field is cleared by the key cell's condition but the
-                    // value cell's length.
-                    if (!string.IsNullOrEmpty(tds[0].Text))
+                    // Same rule for the value cell: 20 backspaces when it shows no text, otherwise
+                    // as many as its visible text has characters.
+                    if (!string.IsNullOrEmpty(tds[1].Text))
                         backNum2 = tds[1].Text.Length;
                     actions.MoveToElement(tds[1]).Click().Build().Perform();
                     tds[1].Click();
@@ -708,8 +710,8 @@ namespace VMHelper
         }
 
         /// <summary>
-        /// Close, Quit and Dispose are all called on the driver, and the field is never cleared, so
-        /// a later call reaches the driver again after it has been shut down.
+        /// Close, Quit and Dispose are all called on the driver, then the field is cleared, so a
+        /// later call does nothing.
         /// </summary>
         public void Close()
         {
@@ -718,6 +720,7 @@ namespace VMHelper
                 driver.Close();
                 driver.Quit();
                 driver.Dispose();
+                driver = null;
             }
         }
 

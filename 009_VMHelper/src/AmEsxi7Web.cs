@@ -61,8 +61,8 @@ namespace VMHelper
                         var movement = new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(aTags[j]);
                         if (movement != null)
                         {
-                            movement.Perform();
                             movement.Click();
+                            movement.Perform();
                             driver.Manage().Timeouts().ImplicitWait = new System.TimeSpan(0, 0, 2);
                         }
                         var spanTags = aTags[j].FindElements(By.TagName("span"));
@@ -74,11 +74,11 @@ namespace VMHelper
                                 var keyr = new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(spanTags[k]);
                                 if (keyr != null)
                                 {
-                                    keyr.Perform();
                                     keyr.Click();
+                                    keyr.Perform();
                                     driver.Manage().Timeouts().ImplicitWait = new System.TimeSpan(0, 0, 2);
-                                    keyr.Perform();
                                     keyr.Click();
+                                    keyr.Perform();
                                 }
                                 findTab = true;
                                 break;
@@ -135,11 +135,11 @@ namespace VMHelper
                         var movement = new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(as1[0]);
                         if (movement != null)
                         {
-                            movement.Perform();
                             movement.Click();
+                            movement.Perform();
                             driver.Manage().Timeouts().ImplicitWait = new System.TimeSpan(0, 0, 2);
-                            movement.Perform();
                             movement.Click();
+                            movement.Perform();
                         }
                         findVM = true;
                         break;
@@ -261,7 +261,7 @@ namespace VMHelper
                             var deleteTag = driver.FindElement(By.XPath("/html/body/div[3]/div/div[3]/button[1]"));//delete
                             deleteTag.Click();
                         }
-                        break;
+                        return new Tuple<bool, string>(true, "success");
                     }
                     catch (Exception ex)
                     {
@@ -276,7 +276,7 @@ namespace VMHelper
                 // a thrown exception.
                 Close();
             }
-            return new Tuple<bool, string>(true, "success");
+            return new Tuple<bool, string>(false, "The specify snapshot '" + ctx.SnapshotName + "' not found.");
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace VMHelper
 
         /// <summary>
         /// Opens the snapshot manager through the actions menu; clicking the manage entry is
-        /// retried up to six times, and a last failed click still returns success.
+        /// retried up to six times, and a last failed click returns failure.
         /// </summary>
         private Tuple<bool, string> ShowRemoveSnapshot()
         {
@@ -418,7 +418,7 @@ namespace VMHelper
                                     outTime++;
                                     if (outTime > 5)
                                     {
-                                        break;
+                                        throw;
                                     }
                                     continue;
                                 }
@@ -461,7 +461,7 @@ namespace VMHelper
                 try
                 {
                     Logger.Instance.WriteInfo("addconfig", "add 1");
-                    var opResult = AddConfig("ctkEnabled", "TRUE", false);//打开CBT功能
+                    var opResult = AddConfig(keyName, keyValue, false);//添加指定参数（OpenCBT时即打开CBT功能）
                     if (opResult.Item1 != 0)
                     {
                         retryCount++;
@@ -503,7 +503,12 @@ namespace VMHelper
                         Logger.Instance.WriteInfo("addconfig", "add 2:" + keyName1);
                         // Passing false keeps the browser open between calls, since every disk is
                         // edited in the same session.
-                        AddConfig(keyName1, "TRUE", false);//为每个虚拟盘（.vmdk）设置cbt为可用
+                        var diskResult = AddConfig(keyName1, "TRUE", false);//为每个虚拟盘（.vmdk）设置cbt为可用
+                        if (diskResult.Item1 != 0)
+                        {
+                            errmsg = "config cbt: failed." + diskResult.Item2;
+                            ret = false;
+                        }
                         break;
                     }
                     catch (Exception ex)
@@ -639,7 +644,7 @@ namespace VMHelper
                             txtKeys.SendKeys(keyName);
                         }
                         var curCount1 = 20;
-                        if (!string.IsNullOrEmpty(eles[0].Text))
+                        if (!string.IsNullOrEmpty(eles[1].Text))
                         {
                             curCount1 = eles[1].Text.Length;
                         }
