@@ -58,10 +58,10 @@ namespace RPC.TASK
         {
             try
             {
-                // Framed transport and the multiplexed name "RpcTaskCallBackVM" must match how the
-                // server registers this service, or every call fails.
                 // The transport of an earlier connection is closed before it is replaced.
                 if (m_pTransport != null) m_pTransport.Close();
+                // Framed transport and the multiplexed name "RpcTaskCallBackVM" must match how the
+                // server registers this service, or every call fails.
                 m_pTransport = new TFramedTransport(
                                new TSocket(m_strAddr, m_nPort));
                 TMultiplexedProtocol protocolTaskCallBack =
