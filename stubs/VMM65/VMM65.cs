@@ -1,4 +1,4 @@
-// Stands in for the VMware management library VMM65 that VmESXiHandler names (008_UtilService).
+// Stands in for the VMware management library VMM65 that VmESXiHandler names (UtilService.ESXi).
 // That library is outside this repository; only the types the handler names are here, and its
 // empty bodies use no members of them.
 namespace VMM65
