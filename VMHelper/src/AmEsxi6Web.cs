@@ -47,16 +47,16 @@ namespace VMHelper
             bool findvms = false;
             for (int i = 0; i < navMenu.Count; i++)
             {
-                var li = navMenu[i].FindElements(OpenQA.Selenium.By.TagName("a"));
-                for (int j=0;j<li.Count;j++)
+                var links = navMenu[i].FindElements(OpenQA.Selenium.By.TagName("a"));
+                for (int j=0;j<links.Count;j++)
                 {
                     // Only the first link pointing to the host's machine list is used; the inner
                     // break stops after that link even when its "Virtual Machines" label is not
                     // found.
-                    if(li[j].GetAttribute("href").Contains("/host/vms"))
+                    if(links[j].GetAttribute("href").Contains("/host/vms"))
                     {
                         Actions actions = new Actions(driver);
-                        actions.MoveToElement(li[j]);
+                        actions.MoveToElement(links[j]);
                         if (actions != null)
                         {
                             actions.Click();
@@ -64,7 +64,7 @@ namespace VMHelper
                             driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(2);
                         }
 
-                        var spanList = li[j].FindElements(OpenQA.Selenium.By.TagName("span"));
+                        var spanList = links[j].FindElements(OpenQA.Selenium.By.TagName("span"));
                         for (int k = 0; k < spanList.Count; k++)
                         {
                             // The label is matched by title or text in English and Chinese so both
@@ -123,13 +123,13 @@ namespace VMHelper
             for (int i = 0; i < vmRows.Count; i++)
             {
                 var tdList = vmRows[i].FindElements(OpenQA.Selenium.By.TagName("td"));
-                int m = tdList.Count;
+                int cellsToCheck = tdList.Count;
                 // Only the first three cells of each row are compared with the machine name, so
                 // the name must appear in one of those columns; the first link of the matching
                 // cell is opened.
-                if (m > 3)
-                    m = 3;
-                for (int j=0;j<m;j++)
+                if (cellsToCheck > 3)
+                    cellsToCheck = 3;
+                for (int j=0;j<cellsToCheck;j++)
                 {
                     if (tdList[j].GetAttribute("title")==vmName || tdList[j].Text==vmName)
                     {
@@ -207,14 +207,14 @@ namespace VMHelper
                 // compared, so a snapshot whose name matches that first entry is never selected.
                 IList<OpenQA.Selenium.IWebElement> snapList = driver.FindElement(OpenQA.Selenium.By.ClassName("k-group")).FindElements(OpenQA.Selenium.By.TagName("span"));
                 Actions actions = new Actions(driver);
-                int rmc = 0;
+                int nonEmptySeen = 0;
                 for (int i = 0; i < snapList.Count; i++)
                 {
                     if (string.IsNullOrEmpty(snapList[i].Text))
                         continue;
-                    if (rmc == 0)
+                    if (nonEmptySeen == 0)
                     {
-                        rmc++;
+                        nonEmptySeen++;
                         continue;
                     }
                     if (snapList[i].Text != ctx.SnapshotName)
@@ -226,10 +226,10 @@ namespace VMHelper
                     try
                     {
                         //Remove snapshot
-                        OpenQA.Selenium.IWebElement remoevBtn = driver.FindElement(OpenQA.Selenium.By.Id("3"));
-                        if (remoevBtn != null)
+                        OpenQA.Selenium.IWebElement removeBtn = driver.FindElement(OpenQA.Selenium.By.Id("3"));
+                        if (removeBtn != null)
                         {
-                            remoevBtn.Click();
+                            removeBtn.Click();
                             driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(2);
                             OpenQA.Selenium.IWebElement confirmBtn = driver.FindElement(OpenQA.Selenium.By.XPath("/html/body/div[3]/div/div[3]/button[1]"));
                             driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(2);
@@ -429,14 +429,14 @@ namespace VMHelper
                 try
                 {
                     //add VM config.
-                    var x = this.AddConfig(keyName, keyValue, false);
-                    if (x.Item1 != 0)
+                    var machineResult = this.AddConfig(keyName, keyValue, false);
+                    if (machineResult.Item1 != 0)
                     {
                         retry++;
                         if (retry >= 10)
                         {
                             this.Close();
-                            return x;
+                            return machineResult;
                         }
                     }
                     else
@@ -456,10 +456,10 @@ namespace VMHelper
                 }
             }
 
-            bool flag = true;
+            bool allDisksOk = true;
             string msg = "";
             //config disk.
-            foreach(string dsk in ctx.DiskKeys)
+            foreach(string diskKey in ctx.DiskKeys)
             {
                 int submitretry = 0;
                 while (true)
@@ -468,11 +468,11 @@ namespace VMHelper
                     {
                         // A thrown exception is retried; a non-zero return code from the inner
                         // AddConfig marks this disk as failed.
-                        var dskRet = AddConfig(dsk, "TRUE", false);
+                        var dskRet = AddConfig(diskKey, "TRUE", false);
                         if (dskRet.Item1 != 0)
                         {
                             msg = "config cbt: failed." + dskRet.Item2;
-                            flag = false;
+                            allDisksOk = false;
                         }
                         break;
                     }
@@ -482,7 +482,7 @@ namespace VMHelper
                         if (submitretry >= 5)
                         {
                             msg = "config cbt: failed." + ex2.Message;
-                            flag = false;
+                            allDisksOk = false;
                             break;
                         }
                     }
@@ -491,7 +491,7 @@ namespace VMHelper
 
             this.Close();
 
-            if (flag == false)
+            if (allDisksOk == false)
             {
                 return new Tuple<int, string>(5005, msg);
             }
@@ -530,7 +530,7 @@ namespace VMHelper
                     return new Tuple<int, string>(3001, "Can not find option list.");
 
                 IList <OpenQA.Selenium.IWebElement> divList = elAdvOptPanel.FindElements(OpenQA.Selenium.By.TagName("div"));
-                bool findElment = false;
+                bool foundAdvancedBlock = false;
                 for (int i = 0; i < divList.Count; i++)
                 {
                     string vuiblock = divList[i].GetAttribute("vui-stack-block");
@@ -546,17 +546,17 @@ namespace VMHelper
                         }
 
                         //4
-                        var breadCmbList = divList[i].FindElements(OpenQA.Selenium.By.TagName("button"));
-                        if (breadCmbList.Count > 0)
+                        var blockButtons = divList[i].FindElements(OpenQA.Selenium.By.TagName("button"));
+                        if (blockButtons.Count > 0)
                         {
-                            breadCmbList[0].Click();
+                            blockButtons[0].Click();
                         }
 
-                        findElment = true;
+                        foundAdvancedBlock = true;
                         break;
                     }
                 }
-                if (!findElment)
+                if (!foundAdvancedBlock)
                 {
                     return new Tuple<int, string>(3004, "Location advance option failed.");
                 }
@@ -593,16 +593,16 @@ namespace VMHelper
                     // When the cell shows no text, 20 backspaces are sent to clear the field;
                     // otherwise as many as the visible text has characters, e.g. "Click to add"
                     // gives 12.
-                    int backNum = 20;
+                    int keyBackspaces = 20;
                     if (!string.IsNullOrEmpty(tds[0].Text))
-                        backNum = tds[0].Text.Length;
+                        keyBackspaces = tds[0].Text.Length;
                     actions.MoveToElement(tds[0]).Click().Build().Perform();
                     tds[0].Click();
 
                     OpenQA.Selenium.IWebElement elAttr = tds[0].FindElement(OpenQA.Selenium.By.ClassName("k-input"));
                     if(elAttr != null)
                     {
-                        for (int j = 0; j < backNum; j++)
+                        for (int j = 0; j < keyBackspaces; j++)
                         {
                             elAttr.SendKeys(OpenQA.Selenium.Keys.Backspace);
                         }
@@ -610,18 +610,18 @@ namespace VMHelper
                     }
 
 
-                    int backNum2 = 20;
+                    int valueBackspaces = 20;
                     // Same rule for the value cell: 20 backspaces when it shows no text, otherwise
                     // as many as its visible text has characters.
                     if (!string.IsNullOrEmpty(tds[1].Text))
-                        backNum2 = tds[1].Text.Length;
+                        valueBackspaces = tds[1].Text.Length;
                     actions.MoveToElement(tds[1]).Click().Build().Perform();
                     tds[1].Click();
 
                     var elInput = tds[1].FindElement(OpenQA.Selenium.By.TagName("input"));
                     if (elInput != null)
                     {
-                        for (int j = 0; j < backNum2; j++)
+                        for (int j = 0; j < valueBackspaces; j++)
                         {
                             elInput.SendKeys(OpenQA.Selenium.Keys.Backspace);
                         }

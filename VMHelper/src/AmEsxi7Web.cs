@@ -71,14 +71,14 @@ namespace VMHelper
                             var title = spanTags[k].GetAttribute("title");
                             if (title == "Virtual Machines" || spanTags[k].Text == "Virtual Machines" || title == "虚拟机" || spanTags[k].Text == "虚拟机")
                             {
-                                var keyr = new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(spanTags[k]);
-                                if (keyr != null)
+                                var vmsTabActions = new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(spanTags[k]);
+                                if (vmsTabActions != null)
                                 {
-                                    keyr.Click();
-                                    keyr.Perform();
+                                    vmsTabActions.Click();
+                                    vmsTabActions.Perform();
                                     driver.Manage().Timeouts().ImplicitWait = new System.TimeSpan(0, 0, 2);
-                                    keyr.Click();
-                                    keyr.Perform();
+                                    vmsTabActions.Click();
+                                    vmsTabActions.Perform();
                                 }
                                 findTab = true;
                                 break;
@@ -97,8 +97,8 @@ namespace VMHelper
             // NoSuchElementException if the page layout differs.
             if (!findTab)
             {
-                var keyr = driver.FindElement(By.XPath("/html/body/div/div/div[1]/div/div[2]/div/div[2]/div[1]/div/div[2]/div/div/ul/li[2]/div[2]/a/span[2]"));
-                new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(keyr).Click().Build().Perform();
+                var vmsTabSpan = driver.FindElement(By.XPath("/html/body/div/div/div[1]/div/div[2]/div/div[2]/div[1]/div/div[2]/div/div/ul/li[2]/div[2]/a/span[2]"));
+                new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(vmsTabSpan).Click().Build().Perform();
             }
             // Later steps search the VM grid, which can take longer to render, so the implicit
             // wait is raised to ten seconds and a one-second pause follows the tab click.
@@ -117,22 +117,22 @@ namespace VMHelper
             for (int i = 0; i < vmTrs.Count; i++)
             {
                 var tds = vmTrs[i].FindElements(By.TagName("td"));
-                int curCnt = tds.Count;
-                if (curCnt > 3)
+                int cellsToCheck = tds.Count;
+                if (cellsToCheck > 3)
                 {
-                    curCnt = 3;
+                    cellsToCheck = 3;
                 }
                 // Only the first three cells of each row are compared with the VM name, matching
                 // either the cell's title attribute or its visible text; the first matching row
                 // wins.
-                for (int k = 0; k < curCnt; k++)
+                for (int k = 0; k < cellsToCheck; k++)
                 {
                     if (tds[k].GetAttribute("title") == vmName || tds[k].Text == vmName)
                     {
                         // The first link in the matching cell is hovered and clicked twice with a
                         // two-second wait setting between, which opens that VM's panel.
-                        var as1 = tds[k].FindElements(By.TagName("a"));
-                        var movement = new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(as1[0]);
+                        var cellLinks = tds[k].FindElements(By.TagName("a"));
+                        var movement = new OpenQA.Selenium.Interactions.Actions(driver).MoveToElement(cellLinks[0]);
                         if (movement != null)
                         {
                             movement.Click();
@@ -225,7 +225,7 @@ namespace VMHelper
                 var listUl = driver.FindElement(By.ClassName("k-group"));
                 var snapshots = listUl.FindElements(By.TagName("span"));
                 var movedAct = new OpenQA.Selenium.Interactions.Actions(driver);
-                int curCnt = 0;
+                int nonEmptySeen = 0;
                 for (int k = 0; k < snapshots.Count; k++)
                 {
                     if (string.IsNullOrEmpty(snapshots[k].Text))
@@ -236,9 +236,9 @@ namespace VMHelper
                     // The first non-empty span in the snapshot tree is skipped, so a snapshot
                     // whose name matches that first entry is never selected or deleted; only later
                     // entries are compared with ctx.SnapshotName.
-                    if (curCnt == 0)
+                    if (nonEmptySeen == 0)
                     {
-                        curCnt++;
+                        nonEmptySeen++;
                         continue;
                     }
 
@@ -254,10 +254,10 @@ namespace VMHelper
                         // The element with id "3" and then the first button of the third top-level
                         // dialog are clicked to confirm deletion; any lookup failure ends the
                         // method with the exception message.
-                        var latestTag = driver.FindElement(By.Id("3"));
-                        if (latestTag != null)
+                        var removeBtn = driver.FindElement(By.Id("3"));
+                        if (removeBtn != null)
                         {
-                            latestTag.Click();
+                            removeBtn.Click();
                             var deleteTag = driver.FindElement(By.XPath("/html/body/div[3]/div/div[3]/button[1]"));//delete
                             deleteTag.Click();
                         }
@@ -265,7 +265,6 @@ namespace VMHelper
                     }
                     catch (Exception ex)
                     {
-                        var s = ex.Message;
                         return new Tuple<bool, string>(false, ex.Message);
                     }
                 }
@@ -333,8 +332,8 @@ namespace VMHelper
                     }
 
                     //确认创建快照
-                    var btnTakePhoto = driver.FindElement(By.XPath("/html/body/div[2]/div/div[3]/button[1]"));
-                    btnTakePhoto.Click();
+                    var btnTakeSnapshot = driver.FindElement(By.XPath("/html/body/div[2]/div/div[3]/button[1]"));
+                    btnTakeSnapshot.Click();
                 }
                 catch (Exception ex)
                 {
@@ -355,11 +354,11 @@ namespace VMHelper
         {
             try
             {
-                var aryBtns = driver.FindElement(By.Id("actionsButton"));
-                if (aryBtns != null)
+                var actionsBtn = driver.FindElement(By.Id("actionsButton"));
+                if (actionsBtn != null)
                 {
                     var act = new OpenQA.Selenium.Interactions.Actions(driver);
-                    act.MoveToElement(aryBtns).ContextClick().Perform();
+                    act.MoveToElement(actionsBtn).ContextClick().Perform();
                     driver.Manage().Timeouts().ImplicitWait = new System.TimeSpan(0, 0, 2);
                     var snapshotBtn = driver.FindElement(By.Id("snapshots"));
                     if (snapshotBtn != null)
@@ -376,7 +375,6 @@ namespace VMHelper
             }
             catch (Exception ex)
             {
-                var s = ex.Message;
                 return new Tuple<bool, string>(false, ex.Message);
             }
             return new Tuple<bool, string>(true, "success");
@@ -390,11 +388,11 @@ namespace VMHelper
         {
             try
             {
-                var aryBtns = driver.FindElement(By.Id("actionsButton"));
-                if (aryBtns != null)
+                var actionsBtn = driver.FindElement(By.Id("actionsButton"));
+                if (actionsBtn != null)
                 {
                     var act = new OpenQA.Selenium.Interactions.Actions(driver);
-                    act.MoveToElement(aryBtns).ContextClick().Perform();
+                    act.MoveToElement(actionsBtn).ContextClick().Perform();
                     driver.Manage().Timeouts().ImplicitWait = new System.TimeSpan(0, 0, 2);
                     var snapshotBtn = driver.FindElement(By.Id("snapshots"));
                     if (snapshotBtn != null)
@@ -404,7 +402,7 @@ namespace VMHelper
                         var manageBtn = driver.FindElement(By.Id("manageSnapshots"));
                         if (manageBtn != null)
                         {
-                            int outTime = 0;
+                            int clickRetry = 0;
                             while (true)
                             {
                                 try
@@ -415,8 +413,8 @@ namespace VMHelper
                                 }
                                 catch (Exception)
                                 {
-                                    outTime++;
-                                    if (outTime > 5)
+                                    clickRetry++;
+                                    if (clickRetry > 5)
                                     {
                                         throw;
                                     }
@@ -430,7 +428,6 @@ namespace VMHelper
             }
             catch (Exception ex)
             {
-                var s = ex.Message;
                 return new Tuple<bool, string>(false, ex.Message);
             }
             return new Tuple<bool, string>(true, "success");
@@ -493,17 +490,17 @@ namespace VMHelper
             // Each disk key is then set to "TRUE", retrying up to five times on exceptions; the
             // first disk that still fails stops the loop and the remaining disks are not
             // attempted.
-            foreach (var keyName1 in ctx.DiskKeys)
+            foreach (var diskKey in ctx.DiskKeys)
             {
                 int scanCount = 0;
                 while (true)
                 {
                     try
                     {
-                        Logger.Instance.WriteInfo("addconfig", "add 2:" + keyName1);
+                        Logger.Instance.WriteInfo("addconfig", "add 2:" + diskKey);
                         // Passing false keeps the browser open between calls, since every disk is
                         // edited in the same session.
-                        var diskResult = AddConfig(keyName1, "TRUE", false);//为每个虚拟盘（.vmdk）设置cbt为可用
+                        var diskResult = AddConfig(diskKey, "TRUE", false);//为每个虚拟盘（.vmdk）设置cbt为可用
                         if (diskResult.Item1 != 0)
                         {
                             errmsg = "config cbt: failed." + diskResult.Item2;
@@ -520,7 +517,7 @@ namespace VMHelper
                         }
                         errmsg = "config cbt: failed." + ex.Message;
                         ret = false;
-                        Logger.Instance.WriteInfo("addconfig", "add 2:" + keyName1 + " " + errmsg);
+                        Logger.Instance.WriteInfo("addconfig", "add 2:" + diskKey + " " + errmsg);
                         break;
                     }
                 }
@@ -613,47 +610,47 @@ namespace VMHelper
                 // only one row is filled before the loop stops.
                 for (int i = addCfgTrs.Count - 1; i >= 0; i--)
                 {
-                    var str = addCfgTrs[i].Text;
-                    if (string.IsNullOrEmpty(str))//单击或點擊以編輯新文本字段
+                    var rowText = addCfgTrs[i].Text;
+                    if (string.IsNullOrEmpty(rowText))//单击或點擊以編輯新文本字段
                     {
                         continue;
                     }
                     // A row is editable when its text starts with either of the two placeholder
                     // prefixes or holds a space after its first character; the first such row from
                     // the bottom gets the new key and value.
-                    if (str.StartsWith("单击") || str.StartsWith("單擊") || str.IndexOf(" ") > 0)
+                    if (rowText.StartsWith("单击") || rowText.StartsWith("單擊") || rowText.IndexOf(" ") > 0)
                     {
                         var eles = addCfgTrs[i].FindElements(By.TagName("td"));
                         // Twenty backspaces are sent when the key cell shows no text; otherwise
                         // one backspace per character shown, so a cell reading "abc" gets three
                         // before the new key is typed.
-                        int curCount = 20;
+                        int keyBackspaces = 20;
                         if (!string.IsNullOrEmpty(eles[0].Text))
                         {
-                            curCount = eles[0].Text.Length;
+                            keyBackspaces = eles[0].Text.Length;
                         }
                         actions.MoveToElement(eles[0]).Click().Build().Perform();
                         eles[0].Click();
                         var txtKeys = eles[0].FindElement(By.ClassName("k-input"));//键名
                         if (txtKeys != null)
                         {
-                            for (int m = 0; m < curCount; m++)
+                            for (int m = 0; m < keyBackspaces; m++)
                             {
                                 txtKeys.SendKeys(OpenQA.Selenium.Keys.Backspace);
                             }
                             txtKeys.SendKeys(keyName);
                         }
-                        var curCount1 = 20;
+                        var valueBackspaces = 20;
                         if (!string.IsNullOrEmpty(eles[1].Text))
                         {
-                            curCount1 = eles[1].Text.Length;
+                            valueBackspaces = eles[1].Text.Length;
                         }
                         actions.MoveToElement(eles[1]).Click().Build().Perform();
                         eles[1].Click();
                         var txtVal = eles[1].FindElement(By.TagName("input"));//键值
                         if (txtVal != null)
                         {
-                            for (int m = 0; m < curCount1; m++)
+                            for (int m = 0; m < valueBackspaces; m++)
                             {
                                 txtVal.SendKeys(OpenQA.Selenium.Keys.Backspace);
                             }
