@@ -22,7 +22,7 @@ namespace UtilService
 
         private VmManager m_vmmanager = null;
 
-        private static readonly object m_lockObject1 = new object();
+        private static readonly object m_lockObject = new object();
 
         [DllImport("kernel32.dll")]
         public static extern int SetProcessWorkingSetSize(IntPtr process,
@@ -73,8 +73,7 @@ namespace UtilService
 
         public String NormalPathToPrefixPath(String strPath)
         {
-            String strPrefixPath = null;
-            return strPrefixPath;
+            return null;
         }
 
         /// <summary>
@@ -88,28 +87,22 @@ namespace UtilService
 
         public VMCenter GetVCenter(MsgAddVCenter addMsg)
         {
-            VMCenter vCenter = null;
-
-            return vCenter;
+            return null;
         }
 
         public ResponseGetVMDetail GetVMDetail(MsgGetVMDetailFromVHost theVM)
         {
-            ResponseGetVMDetail ret = null;
-            return ret;
+            return null;
         }
 
         public int GetThumbprint(CvCenter vCenter, CvExsi vExsi, ref string strThumpprint)
         {
-            int vmError = (int)emVMErrorCode.VEC_NOERROR;
-            return vmError;
+            return (int)emVMErrorCode.VEC_NOERROR;
         }
 
         public int BackupExec(int iTaskID, VMBackupExecParam execParam)
         {
-            int vmError = 0;
-          
-            return vmError;
+            return (int)emVMErrorCode.VEC_NOERROR;
         }
 
         private void InvokeCallback(RPC.TASK.TaskCallBack taskCallBack,int iProgress, int iTaskID,string StrUuid,int BackupMode, int errCode, string errText)
@@ -122,16 +115,12 @@ namespace UtilService
 
         public int RestoreExec(int iTaskID, RPC.VM.VMRestoreExecParam execParam)
         {
-            int vmError = 0;
-         
-            return vmError;
+            return (int)emVMErrorCode.VEC_NOERROR;
         }
 
         public int RestoreExecV2(int iTaskID, RPC.VM.VMRestoreExecParamV2 execParam)
         {
-            int vmError = 0;
-
-            return vmError;
+            return (int)emVMErrorCode.VEC_NOERROR;
         }
 
 
@@ -146,9 +135,7 @@ namespace UtilService
 
         public VMFastRestoreReturn FastRestoreExec(int iTaskID, RPC.VM.VMFastRestoreExecParam execParam)
         {
-            VMFastRestoreReturn retFasRestore = null;
-
-            return retFasRestore;
+            return null;
         }
 
         /// <summary>
@@ -185,7 +172,7 @@ namespace UtilService
 
         public int FastRestoreDelete(int iTaskID, VMFastRestoreDeleteParam deleteParam)
         {
-            return 0;
+            return (int)emVMErrorCode.VEC_NOERROR;
         }
 
         private CVirtualMachine GetVmEntity(String strUuid, CvExsi esxi,String vmName)
@@ -195,66 +182,53 @@ namespace UtilService
 
         public VMRelocateReturn RelocateVMachine(int iTaskID, VMRelocateExecParam execParam)
         {
-            VMRelocateReturn retRelocate = null;
-            return retRelocate;
+            return null;
         }
 
         private VMRelocateReturn MigrateFromBackupPoints(int iTaskID, VMRelocateExecParam execParam)
         {
-            VMRelocateReturn retRelocate = null;
-            return retRelocate;
+            return null;
         }
 
         private VMRelocateReturn MigrateFromInstantVMchine(int iTaskID, VMRelocateExecParam execParam)
         {
-            VMRelocateReturn retRelocate = null;
-            return retRelocate;
+            return null;
         }
 
         public int SetTaskStat(int iTaskID, int iStat)
         {
-            int vmError = 0;
-            return vmError;
+            return (int)emVMErrorCode.VEC_NOERROR;
         }
 
 
         private VMCenter TranslateVCenter(CvCenter vCenter)
         {
-            VMCenter retVCenter = new VMCenter();
-
-            return retVCenter;
+            return new VMCenter();
         }
 
         private VMHost TranslateVmExsi(CvExsi exsi)
         {
-            VMHost retExsi = new VMHost();
-            return retExsi;
+            return new VMHost();
         }
 
         private VMHostStroage TranslateHostStroage(CvDatastore ds)
         {
-            VMHostStroage dsoStorage = null;
-            return dsoStorage;
+            return null;
         }
 
         private VMMachine TranslateVMMachine(CVirtualMachine vm)
         {
-            VMMachine ret = new VMMachine();
-            return ret;
+            return new VMMachine();
         }
 
         private VMDisk TranslateVMDisk(CvDisk dsk)
         {
-            VMDisk disk = new VMDisk();
-
-            return disk;
+            return new VMDisk();
         }
 
         public int BackupExecV2(int iTaskID, VMBackupExecParamV2 execParam)
         {
-            int vmError = 0;
-
-            return vmError;
+            return (int)emVMErrorCode.VEC_NOERROR;
         }
     }
 }
