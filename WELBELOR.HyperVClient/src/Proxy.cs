@@ -395,7 +395,7 @@ namespace WELBELOR.HyperVClient
                         // again, so a cancelled task leaves no partial set of backups behind.
                         if (exRet == (int)emErrors.Code_OK && task.TaskStatus == (int)taskState.TaskState_Stop)
                         {
-                            var retClear=HostManager.Instance.RemoveBackup(vm.StrVCenterIP, ctx);
+                            HostManager.Instance.RemoveBackup(vm.StrVCenterIP, ctx);
                         }
                     }
                     catch (Exception ex)
@@ -800,7 +800,7 @@ namespace WELBELOR.HyperVClient
                 // points, not bytes.
                 callBack.SetTaskTotalSize(iTaskID, 100);
                 callBack.SetTaskStat(iTaskID, emTaskStat.TaskStat_Executing);
-                return 0;
+                return (int)emErrors.Code_OK;
             }
             catch (Exception ex)
             {
