@@ -27,22 +27,22 @@ namespace HyperV_PSTools
 
                 // ldd prints "name => path (address)", so index 0 is the name (with leading tab,
                 // hence Trim) and index 2 is the resolved path.
-                var line = item.Split(' ');
-                if (string.IsNullOrEmpty(libsslPath) && line[2].LastIndexOf("/") >= 0)
+                var fields = item.Split(' ');
+                if (string.IsNullOrEmpty(libsslPath) && fields[2].LastIndexOf("/") >= 0)
                 {
                     // The system library folder is taken from the first resolved dependency, e.g.
                     // "/usr/lib/x86_64-linux-gnu/libc.so.6" gives "/usr/lib/x86_64-linux-gnu";
                     // a "not found" line holds no path and is passed over.
-                    libsslPath = line[2].Substring(0, line[2].LastIndexOf("/"));
+                    libsslPath = fields[2].Substring(0, fields[2].LastIndexOf("/"));
                 }
-                if (line[0].Trim() != "libssl.so.1.0.0")
+                if (fields[0].Trim() != "libssl.so.1.0.0")
                 {
                     continue;
                 }
 
                 // The library resolved to the copy inside the PowerShell folder, so the system
                 // folder is checked for its own 1.0.0 file.
-                if (line[2].Trim() == (powershellRootPath + "/" + line[0].Trim()))
+                if (fields[2].Trim() == (powershellRootPath + "/" + fields[0].Trim()))
                 {
                     string str = RunCmd("ls", libsslPath + "/libssl.so.1.0.0");
                     if (string.IsNullOrEmpty(str))
@@ -65,24 +65,24 @@ namespace HyperV_PSTools
             {
                 return;
             }
-            List<string> ldd = new List<string>() { "libssl.so.", "libcrypto.so." };
-            foreach (var item in ldd)
+            List<string> libPrefixes = new List<string>() { "libssl.so.", "libcrypto.so." };
+            foreach (var libPrefix in libPrefixes)
             {
-                var sslpath = RunCmd("ls", libsslPath + " | grep " + item);
+                var sslpath = RunCmd("ls", libsslPath + " | grep " + libPrefix);
                 foreach (var line in sslpath.Split("\n"))
                 {
                     // An existing 1.0.0 file is reported and never relinked.
-                    if (line.Trim().IndexOf(item + "1.0.0") >= 0)
+                    if (line.Trim().IndexOf(libPrefix + "1.0.0") >= 0)
                     {
                         Console.WriteLine("  --->find ssl1.0");
                     }
-                    else if (line.Trim().IndexOf(item) >= 0)
+                    else if (line.Trim().IndexOf(libPrefix) >= 0)
                     {
                         Console.WriteLine("  --->" + line);
-                        string str = libsslPath + "/" + line.Trim() + " " + libsslPath + "/" + item + "1.0.0";
+                        string str = libsslPath + "/" + line.Trim() + " " + libsslPath + "/" + libPrefix + "1.0.0";
                         Console.WriteLine(str);
                         // Without -s, ln creates a hard link to the first other version listed.
-                        RunCmd("ln", libsslPath + "/" + line.Trim() + " " + libsslPath + "/" + item + "1.0.0");
+                        RunCmd("ln", libsslPath + "/" + line.Trim() + " " + libsslPath + "/" + libPrefix + "1.0.0");
                         // Only one link is made per library name.
                         break;
                     }
