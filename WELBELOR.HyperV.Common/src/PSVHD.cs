@@ -44,9 +44,9 @@ namespace WELBELOR.HyperV.Common
         /// </summary>
         void FetchDatas()
         {
-            List<Tuple<string, string>> detailLst = new List<Tuple<string, string>>();
-            int detailCount = 0;
-            Datas.Add(detailCount, detailLst);
+            List<Tuple<string, string>> record = new List<Tuple<string, string>>();
+            int recordIndex = 0;
+            Datas.Add(recordIndex, record);
             for (int i = 0; i < queryCollection.Count; i++)
             {
 
@@ -55,23 +55,23 @@ namespace WELBELOR.HyperV.Common
                 // first colon splits, so values like times keep their colons.
                 if (item.IndexOf(':') < 0)
                     continue;
-                var colName = item.Split(':');
-                var key = colName[0].Trim();
-                item = item.Substring(colName[0].Length + 1);
+                var parts = item.Split(':');
+                var key = parts[0].Trim();
+                item = item.Substring(parts[0].Length + 1);
                 // A trimmed key that the current record already holds starts the next record.
-                if (detailLst.Find((f) => { return f.Item1 == key; }) != null)
+                if (record.Find((f) => { return f.Item1 == key; }) != null)
                 {
-                    detailLst = new List<Tuple<string, string>>();
-                    detailCount++;
-                    this.Datas.Add(detailCount, detailLst);
+                    record = new List<Tuple<string, string>>();
+                    recordIndex++;
+                    this.Datas.Add(recordIndex, record);
                 }
-                else if (detailCount == 0)
+                else if (recordIndex == 0)
                 {
                     // Only keys from the first record are indexed; a key missing from the first
                     // record is not indexed.
                     _fieldIndex.Add(key.ToLower(), i);
                 }
-                this.Datas[detailCount].Add(new Tuple<string, string>(key, item));
+                this.Datas[recordIndex].Add(new Tuple<string, string>(key, item));
             }
         }
 

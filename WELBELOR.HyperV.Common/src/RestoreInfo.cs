@@ -65,9 +65,6 @@ namespace WELBELOR.HyperV.Common
         [Description("目标硬盘空间不足")]
         Err4105 = 4105,
 
-        /// <summary>
-        /// Err4106 has no source comment, only its Description.
-        /// </summary>
         [Description("导入虚拟机失败")]
         Err4106 = 4106,
 

@@ -18,10 +18,10 @@ namespace WELBELOR.HyperV.Common
                 return Convert.ToDateTime(vDateTime[0] + " " + vDateTime[1].Replace("-", ":"));
             }
 
-            // Seconds times 10,000,000 gives ticks, added to the epoch moved into local time.
-            var folderSpan = new TimeSpan(backupTime * 10000000);
+            // The seconds are added to the epoch moved into local time.
+            var sinceEpoch = new TimeSpan(backupTime * TimeSpan.TicksPerSecond);
             var dtStart = System.TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            return dtStart.Add(folderSpan);
+            return dtStart.Add(sinceEpoch);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace WELBELOR.HyperV.Common
         public static Int64 GetJaveTimeSpan(DateTime CSharpDateTime)
         {
             var dtStart = System.TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            return (CSharpDateTime.Ticks - dtStart.Ticks) / 10000000;
+            return (CSharpDateTime.Ticks - dtStart.Ticks) / TimeSpan.TicksPerSecond;
         }
     }
 }

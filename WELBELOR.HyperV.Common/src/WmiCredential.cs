@@ -15,19 +15,19 @@ namespace WELBELOR.HyperV.Common
             NameSpace = ns;
             // Forward slashes are normalised first, so both separators behave alike.
             string u = user.Replace("/", "\\");
-            var maps = u.Split('\\');
+            var parts = u.Split('\\');
             string domain = "";
-            if (maps.Length == 1)
+            if (parts.Length == 1)
             {
                 domain = "default";
-                u = maps[0];
+                u = parts[0];
             }
             else
             { 
-                domain = maps[0];
+                domain = parts[0];
                 // Only the first two segments are used; any text after a second backslash is
                 // dropped.
-                u = maps[1];
+                u = parts[1];
                 if (domain == ".")
                 {
                     domain = "default";
@@ -46,17 +46,17 @@ namespace WELBELOR.HyperV.Common
         {
             NameSpace = "root\\cimv2";
             string u = user.Replace("/", "\\");
-            var maps = u.Split('\\');
+            var parts = u.Split('\\');
             string domain = "";
-            if (maps.Length == 1)
+            if (parts.Length == 1)
             {
                 domain = "default";
-                u = maps[0];
+                u = parts[0];
             }
             else
             { 
-                domain = maps[0];
-                u = maps[1];
+                domain = parts[0];
+                u = parts[1];
                 //WSman connect will not auto switch account
                 if (domain == ".")
                 {

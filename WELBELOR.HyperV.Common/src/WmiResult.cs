@@ -32,10 +32,10 @@ namespace WELBELOR.HyperV.Common
             // case.
             if (queryCollection.Count >= 2)
             {
-                var mds = queryCollection[1].Split("|");
-                for (int i = 0; i < mds.Length; i++)
+                var columns = queryCollection[1].Split("|");
+                for (int i = 0; i < columns.Length; i++)
                 {
-                    idxDic.Add(mds[i].ToLower(), i);
+                    idxDic.Add(columns[i].ToLower(), i);
                 }
             }
             FieldIndex = idxDic;
@@ -49,9 +49,9 @@ namespace WELBELOR.HyperV.Common
                 return;
             for (int i = 2; i < queryCollection.Count; i++)
             {
-                var mds = queryCollection[i].Split("|");
+                var columns = queryCollection[i].Split("|");
                 // Tuple numbers rows from 0, matching the row argument of GetValue.
-                Datas.Add(new Tuple<int, List<string>>(i - 2, mds.ToList()));
+                Datas.Add(new Tuple<int, List<string>>(i - 2, columns.ToList()));
             }
         }
 
