@@ -100,7 +100,6 @@ namespace GARVEVAN.SshIns
         public static void UpdateInstantRecoveryHistory(List<InstantVM> instantVMs)
         {
             string directoryPath = Environment.SystemDirectory.Substring(0, 3) + "ProgramData\\DORTAVIK Cyber Backup\\Instant";
-            List<InstantVM> bakHistory = new List<InstantVM>();
             string newFullPath = directoryPath + "\\ins.bak";
             lock (lockObj)
             {
